@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class BoxClickFalse : MonoBehaviour
+{
+	void OnClick()
+	{
+		this.gameObject.SetActive(false);
+	}
+}
