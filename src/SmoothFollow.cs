@@ -8,6 +8,7 @@
  * change made by one affects all. CameraOK delays the return to the close view by 4 s.
  */
 using System;
+using System.Collections;
 using UnityEngine;
 
 // Place the script in the Main Camera.

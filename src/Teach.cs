@@ -55,6 +55,12 @@ public class Teach : MonoBehaviour {
 	public static int step = 1;
 	private PointPosition point;
 	public static int pointState=0;
+	public const int POINT_LOCALTION2 = (int)PointPosition.map;
+	public const int POINT_LOCALTION_END = (int)PointPosition.changeMap;
+	public const int POINT_EASY = (int)PointPosition.changeLevel;
+	public const int POINT_EASY_END = (int)PointPosition.confirm;
+	public const int POINT_CHOICEMODE = (int)PointPosition.hide;
+	public const int POINT_END = (int)PointPosition.share;
 
 	/// <summary>
 	/// The left and right.
