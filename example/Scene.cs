@@ -42,8 +42,12 @@ public static class Scene
 	static object New (Type type, string name)
 	{
 		if (type == typeof (GameObject)) return new GameObject (name);
+		if (type == typeof (Material) || type == typeof (AudioClip)) return Activator.CreateInstance (type);
 		if (!typeof (Component).IsAssignableFrom (type) || type.Assembly == game || type.IsAbstract) return null;
 		GameObject go = new GameObject (name);
-		return type == typeof (Transform) ? go.transform : go.AddComponent (type);
+		if (type == typeof (Transform)) return go.transform;
+		Component c = go.AddComponent (type);
+		if (c is AudioSource) ((AudioSource)c).clip = new AudioClip ();
+		return c;
 	}
 }
