@@ -39,6 +39,12 @@ public abstract class GameTest : IDisposable
 	{
 		widget.SendMessage ("OnClick", SendMessageOptions.DontRequireReceiver);
 	}
+	/// <summary>Fails with each distinct place where a script threw.</summary>
+	protected static void AssertNoErrors ()
+	{
+		var places = Engine.Errors.Select (e => e.GetType ().Name + " " + e.Message + " at " + (e.StackTrace ?? "").Split ('\n').FirstOrDefault ()).Distinct ().ToList ();
+		Assert.True (places.Count == 0, string.Join ("\n", places));
+	}
 	protected static void Frames (int n) { for (int i = 0; i < n; i++) Engine.Frame (0.02f); }
 	protected static void RunUntil (Func<bool> done, int maxFrames = 2000)
 	{

@@ -1,0 +1,80 @@
+using System;
+using System.Linq;
+using UnityEngine;
+
+/// <summary>
+/// A race scene as Unity loads it: the cars under /AllCar/Car0..Car5 with their tags, each with its AI script,
+/// AndroidPlayer and REPAIR (disabled until S4_Init picks the player's car), agent and engine sound, and the
+/// objects the scripts find by name; then S4_Init and the countdown S4BG.
+/// </summary>
+public class RaceScene
+{
+	public static readonly Type[] AiTypes = { typeof (Car0), typeof (Car1), typeof (Car2), typeof (Car3), typeof (Car4), typeof (Car5) };
+	public readonly GameObject[] Cars = new GameObject[6];
+	public readonly Transform[] Road;
+	public S4_Init Init;
+	public S4BG Countdown;
+
+	public RaceScene (string level = "4_dead race scene", int waypoints = 73)
+	{
+		Application.LoadLevel (level);
+		Road = Enumerable.Range (0, waypoints).Select (i => {
+			Transform t = new GameObject ("Road" + i).transform;
+			t.position = new Vector3 (0, 0, 30 * (i + 1));
+			return t;
+		}).ToArray ();
+		new GameObject ("SetUpRocket", typeof (AudioSource));
+		new GameObject ("Ouch", typeof (AudioSource)).transform.parent = new GameObject ("SpecialAudio").transform;
+		Transform all = new GameObject ("AllCar").transform;
+		for (int n = 0; n < 6; n++) {
+			GameObject car = new GameObject ("Car" + n) { tag = "Car" + n };
+			car.SetActive (false);
+			car.transform.parent = all;
+			car.transform.position = new Vector3 (4 * n - 10, 0, 0);
+			car.AddComponent<BoxCollider> ().size = new Vector3 (2, 1.5f, 4);
+			car.AddComponent<Rigidbody> ().isKinematic = true;
+			car.AddComponent<AudioSource> ().enabled = false;
+			car.AddComponent<NavMeshAgent> ().enabled = false;
+			Transform bone = new GameObject ("Bone_Root").transform;
+			bone.parent = car.transform;
+			new GameObject ("Bone_Cap").transform.parent = bone;
+			Cars [n] = car;
+		}
+		for (int n = 0; n < 6; n++) {
+			GameObject car = Cars [n];
+			Component ai = car.AddComponent (AiTypes [n]);
+			foreach (int k in Enumerable.Range (0, 6)) ai.GetType ().GetField ("car" + k).SetValue (ai, Cars [k]);
+			ai.GetType ().GetField ("road").SetValue (ai, Road);
+			Scene.Fill (ai);
+			AndroidPlayer player = car.AddComponent<AndroidPlayer> ();
+			player.enabled = false;
+			player.bullets = Pool ("Bullet", 5);
+			player.daodans = Pool ("Rocket", 4);
+			player.daodanBoom = Pool ("RocketBoom", 4);
+			Scene.Fill (player);
+			car.AddComponent<REPAIR> ().enabled = false;
+			Scene.Fill (car.GetComponent<REPAIR> ());
+		}
+		foreach (GameObject car in Cars) car.SetActive (true);
+		Init = Scene.Make<S4_Init> ("Init", s => {
+			for (int n = 0; n < 6; n++) typeof (S4_Init).GetField ("car" + n).SetValue (s, Cars [n]);
+			s._camera = new GameObject ("Main Camera", typeof (Camera), typeof (SmoothFollow)).GetComponent<Camera> ();
+			Scene.Fill (s._camera.GetComponent<SmoothFollow> ());
+			s.gameObject.AddComponent<AudioSource> ();
+			Scene.Fill (s);
+			foreach (var f in typeof (S4_Init).GetFields ().Where (f => f.FieldType == typeof (GameObject) && char.IsDigit (f.Name [f.Name.Length - 1]) && !f.Name.StartsWith ("car")))
+				((GameObject)f.GetValue (s)).SetActive (false);
+		});
+		Countdown = Scene.Make<S4BG> ("Countdown", s => {
+			s.sprite = new GameObject ("Sprite", typeof (UISprite), typeof (TweenAlpha)).GetComponent<UISprite> ();
+		});
+	}
+
+	static Transform[] Pool (string name, int n)
+	{
+		return Enumerable.Range (0, n).Select (i => new GameObject (name + i).transform).ToArray ();
+	}
+
+	public GameObject Player { get { return Cars [Global.CARNUMBER]; } }
+	public AndroidPlayer Driver { get { return Player.GetComponent<AndroidPlayer> (); } }
+}
