@@ -49,15 +49,32 @@ public class RaceScene
 			AndroidPlayer player = car.AddComponent<AndroidPlayer> ();
 			player.enabled = false;
 			player.bullets = Pool ("Bullet", 5);
+			foreach (Transform b in player.bullets) {
+				b.tag = car.tag + "Bullet";
+				b.gameObject.AddComponent<BulletGoForward> ();
+				Scene.Fill (b.GetComponent<BulletGoForward> ());
+			}
 			player.daodans = Pool ("Rocket", 4);
 			player.daodanBoom = Pool ("RocketBoom", 4);
+			player.jiqiangPoint = player.zhuanlunPoint = player.rayPoint = player.daodanPoint = Child (car, "Muzzle", new Vector3 (0, 0.5f, 2.5f));
+			player.youtongPoint = Child (car, "Hatch", new Vector3 (0, 0.5f, -2.5f));
+			foreach (int k in Enumerable.Range (0, 6)) typeof (AndroidPlayer).GetField ("Car" + k + "Centre").SetValue (player, Centre (k));
+			foreach (string slot in new[] { "jiqiang", "zhuanlun", "rocket", "youtong" })
+				foreach (int k in Enumerable.Range (1, 5)) {
+					GameObject button = new GameObject (slot + "Button" + k, typeof (UIButton));
+					button.GetComponent<UIButton> ().normalSprite = Sprite [slot] + "_" + k;
+					typeof (AndroidPlayer).GetField (slot + "Button" + k).SetValue (player, button);
+				}
 			Scene.Fill (player);
 			car.AddComponent<REPAIR> ().enabled = false;
 			Scene.Fill (car.GetComponent<REPAIR> ());
 		}
 		foreach (GameObject car in Cars) car.SetActive (true);
 		Init = Scene.Make<S4_Init> ("Init", s => {
-			for (int n = 0; n < 6; n++) typeof (S4_Init).GetField ("car" + n).SetValue (s, Cars [n]);
+			for (int n = 0; n < 6; n++) {
+				typeof (S4_Init).GetField ("car" + n).SetValue (s, Cars [n]);
+				typeof (S4_Init).GetField ("cameraPointCar" + n).SetValue (s, Child (Cars [n], "CameraPoint", new Vector3 (0, 1, 0)));
+			}
 			s._camera = new GameObject ("Main Camera", typeof (Camera), typeof (SmoothFollow)).GetComponent<Camera> ();
 			Scene.Fill (s._camera.GetComponent<SmoothFollow> ());
 			s.gameObject.AddComponent<AudioSource> ();
@@ -70,9 +87,36 @@ public class RaceScene
 		});
 	}
 
+	static readonly System.Collections.Generic.Dictionary<string, string> Sprite = new System.Collections.Generic.Dictionary<string, string> {
+		{ "jiqiang", "JQ" }, { "zhuanlun", "ZL" }, { "rocket", "R" }, { "youtong", "YT" } };
+
+	static Transform Child (GameObject parent, string name, Vector3 local)
+	{
+		Transform t = new GameObject (name).transform;
+		t.parent = parent.transform;
+		t.localPosition = local;
+		t.localRotation = Quaternion.identity;
+		return t;
+	}
+	GameObject Centre (int k)
+	{
+		Transform found = Cars [k].transform.Find ("Centre");
+		return (found != null ? found : Child (Cars [k], "Centre", new Vector3 (0, 0.5f, 0))).gameObject;
+	}
+
 	static Transform[] Pool (string name, int n)
 	{
 		return Enumerable.Range (0, n).Select (i => new GameObject (name + i).transform).ToArray ();
+	}
+
+	/// <summary>Stops the rivals and moves them out of the player's way, side by side at x = 100.</summary>
+	public void Park ()
+	{
+		for (int n = 0; n < 6; n++) {
+			if (Cars [n] == Player) continue;
+			Cars [n].GetComponent<NavMeshAgent> ().enabled = false;
+			Cars [n].transform.position = new Vector3 (100, 0, 10 * n);
+		}
 	}
 
 	public GameObject Player { get { return Cars [Global.CARNUMBER]; } }

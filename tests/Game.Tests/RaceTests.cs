@@ -31,4 +31,94 @@ public class RaceTests : GameTest
 		Assert.True (race.Cars [0].transform.position.z > 1, "the AI cars drive their waypoints");
 		AssertNoErrors ();
 	}
+
+	/// <summary>A race with the player's car picked and the countdown run: S4BG.ifRace is on.</summary>
+	RaceScene Race (int car = 3)
+	{
+		Global.CARNUMBER = car;
+		RaceScene race = new RaceScene ();
+		Engine.Run (7.2f);
+		Assert.True (S4BG.ifRace);
+		return race;
+	}
+
+	static void Press (GameObject button, bool down) { button.SendMessage ("OnPress", down); }
+
+	[Fact]
+	public void DriveWithKeysTiltAndButtonsBoostSpendsGasBrakeAndStop ()
+	{
+		RaceScene race = Race ();
+		AndroidPlayer me = race.Driver;
+		Transform car = race.Player.transform;
+		Engine.Run (4f);
+		Assert.InRange (AndroidPlayer.carSpeed, 34, 36);
+		float z = car.position.z;
+		Engine.Run (1f);
+		Assert.InRange (car.position.z - z, 30, 40);
+
+		Press (me.upButton, true);
+		Engine.Run (3.2f);
+		Assert.Equal (16, Global.GAS);
+		Assert.InRange (AndroidPlayer.carSpeed, 46, 48);
+		Press (me.upButton, false);
+
+		Input.SetKey (KeyCode.D, true);
+		Engine.Run (1f);
+		Input.SetKey (KeyCode.D, false);
+		Assert.InRange (car.eulerAngles.y, 40, 50);
+		Input.acceleration = new Vector3 (-0.5f, 0, 0);
+		Engine.Run (1f);
+		Input.acceleration = Vector3.zero;
+		Assert.InRange (car.eulerAngles.y, 345, 355);
+
+		Press (me.downButton, true);
+		Engine.Run (2f);
+		Press (me.downButton, false);
+		Assert.True (AndroidPlayer.carSpeed < 20, "braking slows the car: " + AndroidPlayer.carSpeed);
+		Assert.True (me.AudiospeedDown.isPlaying);
+
+		me.downButton.SendMessage ("OnDoubleClick");
+		Engine.Run (6f);
+		Assert.Equal (0, AndroidPlayer.carSpeed);
+		Click (me.downButton);
+		Engine.Run (1f);
+		Assert.True (AndroidPlayer.carSpeed > 0);
+
+		SmoothFollow follow = race.Init._camera.GetComponent<SmoothFollow> ();
+		Assert.Same (race.Init.cameraPointCar3, follow.target);
+		Assert.True (Vector3.Distance (follow.transform.position, car.position) < 12, "the camera follows the car");
+		AssertNoErrors ();
+	}
+
+	[Fact]
+	public void GunsSpendAmmoHitACarLockItAndOpenTheShopWhenEmpty ()
+	{
+		RaceScene race = Race ();
+		AndroidPlayer me = race.Driver;
+		Transform target = race.Cars [1].transform;
+		race.Park ();
+		target.position = race.Player.transform.position + new Vector3 (0, 0, 30);
+		int blood = Car1.blood, rounds = Global.Njq1;
+		Press (me.jiqiangButton1, true);
+		Engine.Run (1f);
+		Assert.Equal (1, Global.JQSTATE);
+		Assert.InRange (rounds - Global.Njq1, 4, 6);
+		Assert.True (Car1.blood < blood, "the bullets lower Car1's blood");
+		Assert.Same (me.Car1Centre, AndroidPlayer.daodanTarget);
+		Press (me.jiqiangButton1, false);
+
+		int spun = Global.Nzl1;
+		Press (me.zhuanlunButton1, true);
+		Engine.Run (0.5f);
+		Press (me.zhuanlunButton1, false);
+		Assert.InRange (spun - Global.Nzl1, 4, 6);
+
+		Global.DXJQ1 = 1;
+		Global.Njq1 = 0;
+		Press (me.jiqiangButton1, true);
+		Engine.Run (0.3f);
+		Assert.True (me.Shop.activeSelf);
+		Assert.Equal (0f, Time.timeScale);
+		AssertNoErrors ();
+	}
 }
