@@ -37,7 +37,7 @@ public class RaceScene
 			car.AddComponent<NavMeshAgent> ().enabled = false;
 			Transform bone = new GameObject ("Bone_Root").transform;
 			bone.parent = car.transform;
-			new GameObject ("Bone_Cap").transform.parent = bone;
+			new GameObject ("Bone_Cap") { tag = car.tag }.transform.parent = bone;
 			Cars [n] = car;
 		}
 		for (int n = 0; n < 6; n++) {
@@ -55,6 +55,11 @@ public class RaceScene
 				Scene.Fill (b.GetComponent<BulletGoForward> ());
 			}
 			player.daodans = Pool ("Rocket", 4);
+			foreach (Transform r in player.daodans) {
+				r.tag = car.tag + "Rocket";
+				Scene.Fill (r.gameObject.AddComponent<RocketMoveForward> ());
+				r.gameObject.SetActive (false);
+			}
 			player.daodanBoom = Pool ("RocketBoom", 4);
 			player.jiqiangPoint = player.zhuanlunPoint = player.rayPoint = player.daodanPoint = Child (car, "Muzzle", new Vector3 (0, 0.5f, 2.5f));
 			player.youtongPoint = Child (car, "Hatch", new Vector3 (0, 0.5f, -2.5f));
@@ -101,7 +106,11 @@ public class RaceScene
 	GameObject Centre (int k)
 	{
 		Transform found = Cars [k].transform.Find ("Centre");
-		return (found != null ? found : Child (Cars [k], "Centre", new Vector3 (0, 0.5f, 0))).gameObject;
+		if (found == null) {
+			found = Child (Cars [k], "Centre", new Vector3 (0, 0.5f, 0));
+			found.tag = Cars [k].tag;
+		}
+		return found.gameObject;
 	}
 
 	static Transform[] Pool (string name, int n)

@@ -121,4 +121,37 @@ public class RaceTests : GameTest
 		Assert.Equal (0f, Time.timeScale);
 		AssertNoErrors ();
 	}
+
+	/// <summary>Parks the rivals, puts car n 30 units ahead of the player and locks it with a short burst.</summary>
+	static void LockAhead (RaceScene race, int n)
+	{
+		race.Park ();
+		race.Cars [n].transform.position = race.Player.transform.position + race.Player.transform.forward * 30;
+		Press (race.Driver.jiqiangButton1, true);
+		Engine.Run (0.4f);
+		Press (race.Driver.jiqiangButton1, false);
+		Engine.Run (0.3f);
+		Assert.Same (typeof (AndroidPlayer).GetField ("Car" + n + "Centre").GetValue (race.Driver), AndroidPlayer.daodanTarget);
+	}
+
+	[Fact]
+	public void RocketHomesOnTheLockedCarAndDamagesIt ()
+	{
+		RaceScene race = Race ();
+		LockAhead (race, 4);
+		Global.DXR1 = 2;
+		Global.Nr1 = 1;
+		int blood = Car4.blood;
+		Click (race.Driver.rocketButton1);
+		Assert.Equal (1, Global.DXR1);
+		Assert.True (race.Driver.daodans [1].gameObject.activeSelf);
+		Engine.Run (1f);
+		Assert.Equal (blood - 500, Car4.blood);
+
+		Click (race.Driver.rocketButton1);
+		Assert.Equal (0, Global.Nr1);
+		Click (race.Driver.rocketButton1);
+		Assert.True (race.Driver.Shop.activeSelf);
+		AssertNoErrors ();
+	}
 }
