@@ -3179,7 +3179,7 @@ public class AndroidPlayer : MonoBehaviour
 			Global.CURRENTPRICE=Global.PYOUTONG1;
 			if((!Global.IFYT1&&!Global.IFTEST))
 			{
-				if(Global.PLAYERLEVEL>=30||Global.EXP>=10)
+				if(Global.PLAYERLEVEL>=30||Global.EXPLEVEL>=10)
 				{
 					ToLock();
 					Global.SetTextChineseOrEnglish(labelToLock,"是否使用"+Global.PRICEYT1+" 钻石解锁这把枪","Unlock the gun will cost you "+Global.PRICEYT1+" diamonds");

@@ -57,6 +57,16 @@ namespace UnityEngine
 		{
 			for (float t = 0; t < seconds - 1e-6f; t += dt) Frame (dt);
 		}
+		/// <summary>
+		/// Turns a scene object into an asset, as a prefab is: it and its children no longer run and are not found,
+		/// and Instantiate makes live, active copies of it.
+		/// </summary>
+		public static GameObject Asset (GameObject go)
+		{
+			foreach (Transform t in go.transform.SelfAndDescendants ()) Objects.Remove (t.gameObject);
+			go.activeFlag = true;
+			return go;
+		}
 		/// <summary>Destroys every object and forgets all state: a fresh player.</summary>
 		public static void Reset ()
 		{
@@ -307,9 +317,15 @@ namespace UnityEngine
 			foreach (Component c in map.Values.OfType<Component> ())
 				for (Type t = c.GetType (); t != typeof (Component) && t != null; t = t.BaseType)
 					foreach (FieldInfo f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-						Object v = f.GetValue (c) as Object;
+						object v = f.GetValue (c);
 						Object mapped;
-						if (!ReferenceEquals (v, null) && map.TryGetValue (v, out mapped)) f.SetValue (c, mapped);
+						if (v is Object && map.TryGetValue ((Object)v, out mapped)) f.SetValue (c, mapped);
+						Array items = v as Array;
+						if (items == null || !typeof (Object).IsAssignableFrom (items.GetType ().GetElementType ())) continue;
+						items = (Array)items.Clone ();
+						for (int i = 0; i < items.Length; i++)
+							if (items.GetValue (i) is Object && map.TryGetValue ((Object)items.GetValue (i), out mapped)) items.SetValue (mapped, i);
+						f.SetValue (c, items);
 					}
 			if (place != null) place (copy.transform);
 			copy.activeFlag = src.activeSelf;

@@ -62,7 +62,16 @@ public class RaceScene
 			}
 			player.daodanBoom = Pool ("RocketBoom", 4);
 			player.jiqiangPoint = player.zhuanlunPoint = player.rayPoint = player.daodanPoint = Child (car, "Muzzle", new Vector3 (0, 0.5f, 2.5f));
-			player.youtongPoint = Child (car, "Hatch", new Vector3 (0, 0.5f, -2.5f));
+			player.youtongPoint = Child (car, "Hatch", new Vector3 (0, 0.5f, -3.5f));
+			player.youtongPoint.localRotation = Quaternion.Euler (0, 180, 0);
+			player.jujiBullet = new GameObject ("JujiBullet") { tag = "BulletJuJi" };
+			Scene.Fill (player.jujiBullet.AddComponent<BulletGoForward> ());
+			player.jujiBullet.SetActive (false);
+			player.sixRocket = SixRocketPrefab ();
+			for (int k = 0; k < 6; k++) {
+				player.backNail [k] = Prefab<Nail> ("Nail", "Car" + k + "Nail");
+				player.backBoom [k] = Prefab<YouTong4> ("Boom", "Car" + k + "Boom");
+			}
 			foreach (int k in Enumerable.Range (0, 6)) typeof (AndroidPlayer).GetField ("Car" + k + "Centre").SetValue (player, Centre (k));
 			foreach (string slot in new[] { "jiqiang", "zhuanlun", "rocket", "youtong" })
 				foreach (int k in Enumerable.Range (1, 5)) {
@@ -111,6 +120,35 @@ public class RaceScene
 			found.tag = Cars [k].tag;
 		}
 		return found.gameObject;
+	}
+
+	/// <summary>A prefab: an asset with a trigger box and a filled T on it.</summary>
+	static GameObject Prefab<T> (string name, string tag) where T : Component
+	{
+		GameObject go = new GameObject (name) { tag = tag };
+		go.SetActive (false);
+		go.AddComponent<BoxCollider> ().isTrigger = true;
+		Scene.Fill (go.AddComponent<T> ());
+		return Engine.Asset (go);
+	}
+
+	/// <summary>The level-1 special: a rocket with six warheads, each turned 60 degrees from the last.</summary>
+	static GameObject SixRocketPrefab ()
+	{
+		GameObject go = new GameObject ("SixRocket", typeof (AudioSource));
+		go.SetActive (false);
+		SixRocket six = go.AddComponent<SixRocket> ();
+		for (int k = 0; k < 6; k++) {
+			GameObject head = new GameObject ("Warhead" + k) { tag = "RocketSix" };
+			head.transform.parent = go.transform;
+			head.transform.localRotation = Quaternion.Euler (0, 60 * k, 0);
+			Scene.Fill (head.AddComponent<RocketMoveForward> ());
+			head.SetActive (false);
+			six.rocket [k] = head;
+		}
+		Scene.Fill (six);
+		six.sixTop.transform.parent = go.transform;
+		return Engine.Asset (go);
 	}
 
 	static Transform[] Pool (string name, int n)

@@ -154,4 +154,63 @@ public class RaceTests : GameTest
 		Assert.True (race.Driver.Shop.activeSelf);
 		AssertNoErrors ();
 	}
+
+	[Theory]
+	[InlineData (1)]
+	[InlineData (2)]
+	[InlineData (3)]
+	[InlineData (4)]
+	[InlineData (5)]
+	public void SpecialSlotLevelsReleaseTheirEffect (int level)
+	{
+		Global.YTSTATE = level;
+		typeof (Global).GetField ("IFYT" + level).SetValue (null, true);
+		typeof (Global).GetField ("DXYT" + level).SetValue (null, 2);
+		typeof (Global).GetField ("Nyt" + level).SetValue (null, 1);
+		RaceScene race = Race ();
+		race.Park ();
+		race.Driver.downButton.SendMessage ("OnDoubleClick");
+		Engine.Run (4f);
+		Assert.Equal (0, AndroidPlayer.carSpeed);
+		Transform me = race.Player.transform, rival = race.Cars [4].transform;
+		rival.position = me.position + me.forward * (level == 1 || level == 5 ? 12 : -5);
+		int blood = Car4.blood;
+		Assert.Equal ("YT_" + level, race.Driver.youtongButton1.GetComponent<UIButton> ().normalSprite);
+
+		Click (race.Driver.youtongButton1);
+		Engine.Run (level == 1 ? 9f : 4f);
+		Assert.Equal (1, (int)typeof (Global).GetField ("DXYT" + level).GetValue (null));
+		if (level == 3) Assert.True (Car4.timSpeedDown >= 5, "a nail slows the rival");
+		else Assert.True (Car4.blood < blood, "level " + level + " damages the rival: " + Car4.blood);
+		if (level == 1) Assert.True (AndroidPlayer.ifRocketSixOver);
+		AssertNoErrors ();
+	}
+
+	[Fact]
+	public void SpecialSlotWithoutChargesOpensTheShopAndALockedLevelAsksForDiamonds ()
+	{
+		Global.YTSTATE = 3;
+		Global.EXPLEVEL = 12;
+		RaceScene race = Race ();
+		Click (race.Driver.youtongButton1);
+		Assert.True (race.Driver.toLock.activeSelf);
+		Assert.Equal ("是否使用3 钻石解锁这把枪", race.Driver.labelToLock.text);
+		Global.IFYT3 = true;
+		Global.Nyt3 = 0;
+		Time.timeScale = 1;
+		Click (race.Driver.youtongButton1);
+		Assert.True (race.Driver.Shop.activeSelf);
+	}
+
+	[Fact]
+	public void SpecialLevelOneNeedsVipOrExpLevelToUnlock ()
+	{
+		Global.YTSTATE = 1;
+		Global.EXP = 500;
+		RaceScene race = Race ();
+		race.Driver.VIPIsNotEnough.SetActive (false);
+		Click (race.Driver.youtongButton1);
+		Assert.True (race.Driver.VIPIsNotEnough.activeSelf);
+		Assert.False (race.Driver.toLock.activeSelf && race.Driver.labelToLock.text.Length > 0);
+	}
 }
