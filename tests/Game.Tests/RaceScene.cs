@@ -68,6 +68,9 @@ public class RaceScene
 			Scene.Fill (player.jujiBullet.AddComponent<BulletGoForward> ());
 			player.jujiBullet.SetActive (false);
 			player.sixRocket = SixRocketPrefab ();
+			player.rocketBehind = new GameObject ("RocketBehind") { tag = "RocketBehind" };
+			Scene.Fill (player.rocketBehind.AddComponent<RocketMoveForward> ());
+			player.rocketBehind.SetActive (false);
 			for (int k = 0; k < 6; k++) {
 				player.backNail [k] = Prefab<Nail> ("Nail", "Car" + k + "Nail");
 				player.backBoom [k] = Prefab<YouTong4> ("Boom", "Car" + k + "Boom");
@@ -156,13 +159,13 @@ public class RaceScene
 		return Enumerable.Range (0, n).Select (i => new GameObject (name + i).transform).ToArray ();
 	}
 
-	/// <summary>Stops the rivals and moves them out of the player's way, side by side at x = 100.</summary>
+	/// <summary>Stops the rivals and moves them out of the player's way and reach, side by side at x = 300.</summary>
 	public void Park ()
 	{
 		for (int n = 0; n < 6; n++) {
 			if (Cars [n] == Player) continue;
 			Cars [n].GetComponent<NavMeshAgent> ().enabled = false;
-			Cars [n].transform.position = new Vector3 (100, 0, 10 * n);
+			Cars [n].transform.position = new Vector3 (300, 0, 10 * n);
 		}
 	}
 

@@ -213,4 +213,84 @@ public class RaceTests : GameTest
 		Assert.True (race.Driver.VIPIsNotEnough.activeSelf);
 		Assert.False (race.Driver.toLock.activeSelf && race.Driver.labelToLock.text.Length > 0);
 	}
+
+	[Fact]
+	public void WeaponLevelPickerAndUnlockWithDiamondsDuringTheRace ()
+	{
+		Global.MONEY = 10;
+		Global.NAME = "Ryan";
+		RaceScene race = Race ();
+		AndroidPlayer me = race.Driver;
+		Click (me.rocketOut);
+		Assert.True (me.weaponBox.activeSelf);
+		Assert.True (me.rocketButton3.activeSelf);
+		Assert.False (me.jiqiangButton3.activeSelf);
+		Click (me.rocketButton3);
+		Assert.Equal ("R_3_Lock", me.rocketButton1.GetComponent<UIButton> ().normalSprite);
+		Assert.Equal (3, Global.RSTATE);
+
+		Click (me.rocketButton1);
+		Assert.True (me.toLock.activeSelf);
+		Assert.Equal (0f, Time.timeScale);
+		Assert.Equal ("是否使用6 钻石解锁这把枪", me.labelToLock.text);
+		Click (me.toLockYes);
+		Assert.True (Global.IFR3);
+		Assert.Equal (4, Global.MONEY);
+		Assert.Equal ("R_3", me.rocketButton1.GetComponent<UIButton> ().normalSprite);
+		Assert.Equal ("R_3", me.lockR3.spriteName);
+		Assert.Equal (1f, Time.timeScale);
+		Assert.Equal ("YES", PlayerPrefs.GetString ("IFR3"));
+
+		Click (me.rocketOut);
+		Click (me.rocketButton5);
+		Click (me.rocketButton1);
+		Click (me.toLockYes);
+		Assert.False (Global.IFR5);
+		Assert.True (me.Shop.activeSelf);
+
+		Click (me.jiqiangOut);
+		Click (me.jiqiangButton4);
+		Assert.Equal (4, Global.JQSTATE);
+		Assert.True (me.car3Jq [3].activeSelf);
+		Assert.False (me.car3Jq [0].activeSelf);
+		me.toLock.SetActive (true);
+		Click (me.toLockNo);
+		Assert.False (me.toLock.activeSelf);
+		AssertNoErrors ();
+	}
+
+	/// <summary>Stops the player's car with a double tap on the brake.</summary>
+	static void Stop (RaceScene race)
+	{
+		race.Driver.downButton.SendMessage ("OnDoubleClick");
+		Engine.Run (4f);
+		Assert.Equal (0, AndroidPlayer.carSpeed);
+	}
+
+	[Fact]
+	public void RocketFromBehindWarningAndTheJumpDodge ()
+	{
+		Global.PLAYERLEVEL = 60;
+		RaceScene race = Race ();
+		AndroidPlayer me = race.Driver;
+		race.Park ();
+		Stop (race);
+		Transform chaser = race.Cars [1].transform;
+		chaser.GetComponent<Car1> ().enabled = false;
+		chaser.position = race.Player.transform.position - race.Player.transform.forward * 50;
+		RunUntil (() => me.Locked.activeSelf, 3000);
+		Assert.True (me.buttonJump.activeSelf);
+		int blood = Car3.blood;
+		Click (me.buttonJump);
+		Engine.Run (1f);
+		Assert.True (AndroidPlayer.ifMissRocket);
+		Assert.True (me.rocketBehind.activeSelf);
+		Assert.False (me.Locked.activeSelf);
+		Assert.Equal (blood, Car3.blood);
+
+		RunUntil (() => me.Locked.activeSelf, 3000);
+		Engine.Run (3f);
+		Assert.Equal (blood - 300, Car3.blood);
+		AssertNoErrors ();
+	}
 }
