@@ -293,4 +293,66 @@ public class RaceTests : GameTest
 		Assert.Equal (blood - 300, Car3.blood);
 		AssertNoErrors ();
 	}
+
+	[Fact]
+	public void GasAndRepairStationsRefillGasAndBlood ()
+	{
+		RaceScene race = Race ();
+		race.Park ();
+		Stop (race);
+		Transform me = race.Player.transform;
+		REPAIR repair = race.Player.GetComponent<REPAIR> ();
+		Global.GAS = 12;
+
+		GasTrigger gasStation = Scene.Make<GasTrigger> ("gas", g => {
+			g.repair = new GameObject ("RepairButton", typeof (UISprite), typeof (ButtonRepariAndGas)).GetComponent<UISprite> ();
+			Scene.Fill (g.repair.GetComponent<ButtonRepariAndGas> ());
+			g.gameObject.AddComponent<BoxCollider> ().isTrigger = true;
+		});
+		gasStation.repair.gameObject.SetActive (false);
+		gasStation.transform.position = me.position;
+		repair.gasPoint.tag = "Gas";
+		repair.gasPoint.position = me.position + me.forward * 10;
+		Engine.Run (0.1f);
+		Assert.True (gasStation.repair.gameObject.activeSelf);
+		Assert.Equal ("N2+New", gasStation.repair.spriteName);
+		Click (gasStation.repair);
+		Assert.Equal ("Gas", REPAIR.triggerTag);
+		Assert.False (gasStation.repair.gameObject.activeSelf);
+		Engine.Run (14f);
+		Assert.Equal (20, Global.GAS);
+		Assert.True (Vector3.Distance (me.position, repair.gasPoint.position) <= 5);
+
+		Car3.blood = Car3.Blood - 100;
+		RepairTrigger repairStation = Scene.Make<RepairTrigger> ("repair2", r => r.gameObject.AddComponent<BoxCollider> ().isTrigger = true);
+		repairStation.transform.position = me.position;
+		repair.repairPoint2.tag = "Repair2";
+		repair.repairPoint2.position = me.position - me.forward * 10;
+		repairStation.repair = gasStation.repair;
+		Engine.Run (0.1f);
+		Assert.Equal ("Repair+", gasStation.repair.spriteName);
+		Assert.True (gasStation.repair.gameObject.activeSelf);
+		Click (gasStation.repair);
+		Assert.Equal ("Repair2", REPAIR.triggerTag);
+		Engine.Run (5f);
+		Assert.Equal (Car3.Blood, Car3.blood);
+		AssertNoErrors ();
+	}
+
+	[Fact]
+	public void GasStationLaneTakesTheCarInAndOut ()
+	{
+		RaceScene race = Race ();
+		race.Park ();
+		Stop (race);
+		Transform me = race.Player.transform;
+		GAS lane = Scene.Make<GAS> ("Lane", g => g.gameObject.AddComponent<BoxCollider> ().isTrigger = true);
+		lane.transform.position = me.position;
+		lane.InPoint.position = me.position + new Vector3 (0, 0, 10);
+		lane.OutPoint.position = me.position + new Vector3 (0, 0, 30);
+		Engine.Run (2.1f);
+		Assert.True (Vector3.Distance (me.position, lane.InPoint.position) <= 1.01f);
+		Engine.Run (5f);
+		Assert.Equal (lane.OutPoint.position, race.Player.GetComponent<NavMeshAgent> ().destination);
+	}
 }
