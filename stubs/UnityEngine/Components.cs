@@ -176,7 +176,7 @@ namespace UnityEngine
 		public float remainingDistance { get { return hasPath ? Vector3.Distance (transform.position, destination) : 0; } }
 		internal static void MoveAll (float dt)
 		{
-			foreach (NavMeshAgent a in Engine.Objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<NavMeshAgent> ()).ToList ()) {
+			foreach (NavMeshAgent a in Engine.Active<NavMeshAgent> ().ToList ()) {
 				if (!a.enabled || !a.hasPath || a.destroyed) continue;
 				Transform t = a.transform;
 				Vector3 to = a.destination - t.position;

@@ -20,6 +20,21 @@ namespace UnityEngine
 		public static readonly List<Exception> Errors = new List<Exception> ();
 		public static int FrameCount { get; private set; }
 		internal static bool InFixedStep;
+		/// <summary>Bumped whenever objects, components, activation or parents change, so cached lists are rebuilt.</summary>
+		internal static int Version;
+		static int liveVersion = -1;
+		static List<MonoBehaviour> live;
+		/// <summary>The components of a type on active objects, cached until the scene changes.</summary>
+		internal static List<T> Active<T> () where T : Component
+		{
+			Cache<T> c = Cache<T>.Instance;
+			if (c.version != Version) {
+				c.version = Version;
+				c.items = Objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<T> ()).ToList ();
+			}
+			return c.items;
+		}
+		class Cache<T> { internal static readonly Cache<T> Instance = new Cache<T> (); internal int version = -1; internal List<T> items; }
 
 		class Invocation { public MonoBehaviour owner; public string method; public float at, repeat; }
 
@@ -65,6 +80,7 @@ namespace UnityEngine
 		{
 			foreach (Transform t in go.transform.SelfAndDescendants ()) Objects.Remove (t.gameObject);
 			go.activeFlag = true;
+			Version++;
 			return go;
 		}
 		/// <summary>Destroys every object and forgets all state: a fresh player.</summary>
@@ -72,10 +88,12 @@ namespace UnityEngine
 		{
 			foreach (GameObject g in Objects.ToList ()) g.destroyed = true;
 			Objects.Clear ();
+			Version++;
 			coroutines.Clear ();
 			invokes.Clear ();
 			doomed.Clear ();
 			Errors.Clear ();
+			Debug.Messages.Clear ();
 			fixedAccumulator = 0;
 			Time.Reset ();
 			Input.Reset ();
@@ -86,8 +104,7 @@ namespace UnityEngine
 
 		static IEnumerable<MonoBehaviour> Live ()
 		{
-			return Objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<MonoBehaviour> ())
-				.Where (b => !b.destroyed).ToList ();
+			return Active<MonoBehaviour> ().ToArray ();
 		}
 		static void RunStarts ()
 		{
@@ -262,6 +279,7 @@ namespace UnityEngine
 		internal static void DestroyNow (Object obj)
 		{
 			if (obj.destroyed) return;
+			Version++;
 			GameObject go = obj as GameObject;
 			if (go == null) {
 				Component c = (Component)obj;
@@ -327,6 +345,7 @@ namespace UnityEngine
 							if (items.GetValue (i) is Object && map.TryGetValue ((Object)items.GetValue (i), out mapped)) items.SetValue (mapped, i);
 						f.SetValue (c, items);
 					}
+			Version++;
 			if (place != null) place (copy.transform);
 			copy.activeFlag = src.activeSelf;
 			if (copy.activeInHierarchy) ActivationChanged (copy, true);

@@ -75,6 +75,7 @@ namespace UnityEngine
 			activeFlag = active;
 			components.Add (new Transform { gameObject = this });
 			Engine.Objects.Add (this);
+			Engine.Version++;
 		}
 
 		public Transform transform { get { return (Transform)components [0]; } }
@@ -91,6 +92,7 @@ namespace UnityEngine
 			if (value == activeFlag) return;
 			bool was = activeInHierarchy;
 			activeFlag = value;
+			Engine.Version++;
 			if (was != activeInHierarchy) Engine.ActivationChanged (this, !was);
 		}
 
@@ -99,6 +101,7 @@ namespace UnityEngine
 			Component c = (Component)Activator.CreateInstance (type, true);
 			c.gameObject = this;
 			components.Add (c);
+			Engine.Version++;
 			if (activeInHierarchy) Engine.Wake (c);
 			return c;
 		}
@@ -236,6 +239,7 @@ namespace UnityEngine
 		{
 			if (!ReferenceEquals (parentTransform, null)) parentTransform.children.Remove (this);
 			parentTransform = value;
+			Engine.Version++;
 			if (!ReferenceEquals (value, null)) value.children.Add (this);
 		}
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }

@@ -103,22 +103,23 @@ namespace UnityEngine
 
 		static List<Collider> LiveColliders ()
 		{
-			return Engine.Objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<Collider> ()).Where (c => c.Live).ToList ();
+			return Engine.Active<Collider> ().Where (c => c.Live).ToList ();
 		}
 
 		/// <summary>One fixed step: bodies move by their velocity, then overlapping bounds send trigger and collision messages.</summary>
 		internal static void Step (float dt)
 		{
-			foreach (Rigidbody r in Engine.Objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<Rigidbody> ()).ToList ())
+			foreach (Rigidbody r in Engine.Active<Rigidbody> ().ToList ())
 				if (!r.isKinematic && r.velocity != Vector3.zero) r.transform.position += r.velocity * dt;
 			List<Collider> cs = LiveColliders ();
+			Bounds[] bounds = cs.Select (c => c.bounds).ToArray ();
+			Rigidbody[] bodies = cs.Select (c => c.attachedRigidbody).ToArray ();
 			var now = new HashSet<Tuple<Collider, Collider>> ();
 			for (int i = 0; i < cs.Count; i++)
 				for (int j = i + 1; j < cs.Count; j++) {
-					Collider a = cs [i], b = cs [j];
-					Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
-					if (ra == null && rb == null || ra == rb || !a.bounds.Intersects (b.bounds)) continue;
-					now.Add (Tuple.Create (a, b));
+					Rigidbody ra = bodies [i], rb = bodies [j];
+					if (ReferenceEquals (ra, null) && ReferenceEquals (rb, null) || ReferenceEquals (ra, rb) || !bounds [i].Intersects (bounds [j])) continue;
+					now.Add (Tuple.Create (cs [i], cs [j]));
 				}
 			foreach (var p in now.ToList ()) {
 				if (!p.Item1.Live || !p.Item2.Live) continue;

@@ -235,7 +235,7 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		/// <summary>Not Unity API: what was logged, for a host to read.</summary>
+		/// <summary>Not Unity API: the last thousand messages logged, for a host to read.</summary>
 		public static readonly List<string> Messages = new List<string> ();
 		public static void Log (object message) { Write ("", message); }
 		public static void LogWarning (object message) { Write ("Warning: ", message); }
@@ -246,6 +246,7 @@ namespace UnityEngine
 		{
 			string text = kind + message;
 			Messages.Add (text);
+			if (Messages.Count > 1000) Messages.RemoveRange (0, 500);
 			if (Environment.GetEnvironmentVariable ("GAME_LOG") == "1") Console.WriteLine (text);
 		}
 	}
