@@ -23,8 +23,10 @@ public class RaceScene
 			t.position = new Vector3 (0, 0, 30 * (i + 1));
 			return t;
 		}).ToArray ();
-		new GameObject ("SetUpRocket", typeof (AudioSource));
-		new GameObject ("Ouch", typeof (AudioSource)).transform.parent = new GameObject ("SpecialAudio").transform;
+		new GameObject ("SetUpRocket", typeof (AudioSource)).audio.clip = new AudioClip ();
+		GameObject ouch = new GameObject ("Ouch", typeof (AudioSource));
+		ouch.audio.clip = new AudioClip ();
+		ouch.transform.parent = new GameObject ("SpecialAudio").transform;
 		Transform all = new GameObject ("AllCar").transform;
 		for (int n = 0; n < 6; n++) {
 			GameObject car = new GameObject ("Car" + n) { tag = "Car" + n };
@@ -51,6 +53,7 @@ public class RaceScene
 			player.bullets = Pool ("Bullet", 5);
 			foreach (Transform b in player.bullets) {
 				b.tag = car.tag + "Bullet";
+				b.gameObject.AddComponent<Rigidbody> ().isKinematic = true;
 				b.gameObject.AddComponent<BulletGoForward> ();
 				Scene.Fill (b.GetComponent<BulletGoForward> ());
 			}

@@ -355,4 +355,151 @@ public class RaceTests : GameTest
 		Engine.Run (5f);
 		Assert.Equal (lane.OutPoint.position, race.Player.GetComponent<NavMeshAgent> ().destination);
 	}
+
+	/// <summary>A trigger volume with a tag and a T on it, its fields filled, centred on the given point.</summary>
+	static T Volume<T> (string tag, Vector3 at, float size = 6) where T : Component
+	{
+		T t = Scene.Make<T> (tag, c => {
+			c.tag = tag;
+			BoxCollider box = c.gameObject.GetComponent<BoxCollider> () ?? c.gameObject.AddComponent<BoxCollider> ();
+			box.isTrigger = true;
+			box.size = Vector3.one * size;
+		});
+		t.transform.position = at;
+		return t;
+	}
+
+	[Fact]
+	public void NailsSlowThePlayerAndWallsBreakUnderFire ()
+	{
+		RaceScene race = Race ();
+		race.Park ();
+		Stop (race);
+		Transform me = race.Player.transform;
+		BUFF buff = Scene.Make<BUFF> ("Buff");
+		Nail nail = Volume<Nail> ("Car4Nail", me.position, 1);
+		Engine.Run (0.1f);
+		Assert.False (nail);
+		Assert.Equal (4f, AndroidPlayer.timNailSpeedDown, 1);
+		Assert.True (GameObject.Find ("SpecialAudio/Ouch").audio.isPlaying);
+		Assert.Equal (1f, buff.buffSlow.fillAmount);
+		Assert.Equal ("4", buff.timSlow.text);
+		Assert.StartsWith ("You Are Locked For", race.Driver.slowBuff.text);
+		Engine.Run (5f);
+		Assert.True (AndroidPlayer.timNailSpeedDown < 0);
+		Assert.Equal ("", buff.timSlow.text);
+
+		GameObject wall = new GameObject ("Break_Wall000", typeof (BoxCollider)) { tag = "Wall0" };
+		wall.GetComponent<BoxCollider> ().size = new Vector3 (10, 4, 6);
+		wall.transform.position = me.position + me.forward * 20;
+		BreakWall walls = Scene.Make<BreakWall> ("Walls", w => {
+			w.tag = "Wall0";
+			w.wall0 = wall;
+			w.gameObject.AddComponent<MeshRenderer> ();
+		});
+		ToBreakWall hint = Volume<ToBreakWall> ("ToBreakWall", me.position, 4);
+		Engine.Run (0.1f);
+		Assert.True (hint.toBreak.gameObject.activeSelf);
+		Assert.Equal ("攻击前面的墙，可以打开一条通路", hint.toBreak.text);
+		hint.gameObject.SetActive (false);
+		BreakWall.blood0 = 5;
+		Press (race.Driver.jiqiangButton1, true);
+		Engine.Run (1f);
+		Press (race.Driver.jiqiangButton1, false);
+		Assert.True (BreakWall.blood0 <= 0);
+		Assert.False (wall.activeSelf);
+		Assert.False (walls.toBreakWall.gameObject.activeSelf);
+		Assert.True (walls.renderer.material.color.r > 0.6f, "a hit flashes the wall red");
+		AssertNoErrors ();
+	}
+
+	[Fact]
+	public void HelicopterAreaRoadBombsAndDeathArea ()
+	{
+		RaceScene race = Race ();
+		race.Park ();
+		Stop (race);
+		Transform me = race.Player.transform;
+		TriggerArea1 area = Scene.Make<TriggerArea1> ("Area", a => {
+			for (int n = 0; n < 6; n++) typeof (TriggerArea1).GetField ("Car" + n).SetValue (a, race.Cars [n]);
+			a.UH34 = new GameObject ("UH34");
+		});
+		UH34Shot gun = Scene.Make<UH34Shot> ("UH34Gun", g => {
+			for (int n = 0; n < 6; n++) typeof (UH34Shot).GetField ("car" + n).SetValue (g, race.Cars [n]);
+			g.transform.parent = area.UH34.transform;
+		});
+		Engine.Run (0.1f);
+		Assert.False (area.UH34.activeSelf);
+		int blood = Car3.blood;
+		GameObject zone = Volume<TriggerArea1> ("AREA", me.position, 10).gameObject;
+		Engine.Run (1f);
+		Assert.True (AndroidPlayer.areaTrigger);
+		Assert.True (area.UH34.activeSelf);
+		Assert.True (Car3.blood < blood, "the helicopter shoots the player");
+		zone.SetActive (false);
+		Engine.Run (0.1f);
+		Assert.False (AndroidPlayer.areaTrigger);
+
+		Click (race.Driver.downButton);
+		Engine.Run (2f);
+		blood = Car3.blood;
+		GameObject death = new GameObject ("Death", typeof (BoxCollider)) { tag = "Death" };
+		death.GetComponent<BoxCollider> ().isTrigger = true;
+		death.transform.position = me.position;
+		Engine.Run (5f);
+		Assert.True (AndroidPlayer.ifDeathArea);
+		Assert.True (Car3.blood <= blood - 200, "road bombs go off in the death area");
+		Assert.Equal (0, (blood - Car3.blood) % 200);
+
+		GameObject road = new GameObject ("Road", typeof (BoxCollider)) { tag = "ROAD" };
+		road.GetComponent<BoxCollider> ().isTrigger = true;
+		road.transform.position = me.position;
+		Engine.Run (0.1f);
+		Assert.True (AndroidPlayer.roadTrigger && AndroidPlayer.roadCar3);
+		road.SetActive (false);
+		Engine.Run (0.1f);
+		Assert.False (AndroidPlayer.roadTrigger);
+		AssertNoErrors ();
+	}
+
+	[Fact]
+	public void RoadEdgeRoadsideShootersAndPads ()
+	{
+		RaceScene race = Race ();
+		race.Park ();
+		Transform me = race.Player.transform;
+		Engine.Run (3f);
+		int speed = AndroidPlayer.carSpeed;
+		NoGo edge = Volume<NoGo> ("NoGo", me.position + me.forward * 3);
+		Engine.Run (0.04f);
+		Assert.InRange (AndroidPlayer.carSpeed, speed - 12, speed - 8);
+		Assert.True (edge.knockTheWall.gameObject.activeSelf);
+		Assert.Equal ("请沿着路走", edge.knockTheWall.text);
+		Engine.Run (1.1f);
+		Assert.False (edge.knockTheWall.gameObject.activeSelf);
+		Stop (race);
+
+		OtherShot shooter = Volume<OtherShot> ("Shooter", me.position, 10);
+		OtherRocket launcher = Volume<OtherRocket> ("Launcher", me.position, 10);
+		Engine.Run (3f);
+		Assert.True (shooter.bullet.Count (b => b.activeSelf) >= 4);
+		Assert.True (Vector3.Angle (shooter.shotPoint.forward, shooter.carCapture [3].position - shooter.shotPoint.position) < 1);
+		Assert.True (launcher.rocket.activeSelf);
+
+		shooter.gameObject.SetActive (false);
+		launcher.gameObject.SetActive (false);
+		ForSOSO soso = Volume<ForSOSO> ("SOSO", me.position + me.forward * 15, 4);
+		Press (race.Driver.jiqiangButton1, true);
+		Engine.Run (0.5f);
+		Press (race.Driver.jiqiangButton1, false);
+		Assert.Equal ("Shake2", soso.shake [3].Playing);
+		Assert.True (soso.audioS_soso.Skip (1).Any (a => a.isPlaying));
+
+		SetCarDishOFF own = Volume<SetCarDishOFF> ("Car3", me.position, 2);
+		SetCarDishOFF other = Volume<SetCarDishOFF> ("Car2", me.position, 2);
+		Engine.Run (0.1f);
+		Assert.True (own.gameObject.activeSelf);
+		Assert.False (other.gameObject.activeSelf);
+		AssertNoErrors ();
+	}
 }
