@@ -47,7 +47,9 @@ public class RaceScene
 			Component ai = car.AddComponent (AiTypes [n]);
 			foreach (int k in Enumerable.Range (0, 6)) ai.GetType ().GetField ("car" + k).SetValue (ai, Cars [k]);
 			ai.GetType ().GetField ("road").SetValue (ai, Road);
+			Arm (ai, car);
 			Scene.Fill (ai);
+			foreach (GameObject beam in (GameObject[])ai.GetType ().GetField ("thunder").GetValue (ai)) beam.SetActive (false);
 			AndroidPlayer player = car.AddComponent<AndroidPlayer> ();
 			player.enabled = false;
 			player.bullets = Pool ("Bullet", 5);
@@ -126,6 +128,33 @@ public class RaceScene
 			found.tag = Cars [k].tag;
 		}
 		return found.gameObject;
+	}
+
+	/// <summary>An AI car's guns: bullet and rocket pools, muzzles ahead, the hatch behind, bombs and nails to throw.</summary>
+	static void Arm (Component ai, GameObject car)
+	{
+		Type t = ai.GetType ();
+		Transform[] bullets = Pool (car.name + "Bullet", 5);
+		foreach (Transform b in bullets) {
+			b.tag = car.tag + "Bullet";
+			b.gameObject.AddComponent<Rigidbody> ().isKinematic = true;
+			Scene.Fill (b.gameObject.AddComponent<BulletGoForward> ());
+			b.gameObject.SetActive (false);
+		}
+		t.GetField ("bullet").SetValue (ai, bullets);
+		Transform[] rockets = Pool (car.name + "Rocket", 4);
+		foreach (Transform r in rockets) {
+			r.tag = car.tag + "Rocket";
+			Scene.Fill (r.gameObject.AddComponent<RocketMoveForward> ());
+			r.gameObject.SetActive (false);
+		}
+		t.GetField ("rocket").SetValue (ai, rockets);
+		foreach (string gun in new[] { "JQ", "ZL", "R" }) t.GetField ("shotPoint" + gun).SetValue (ai, Child (car, "ShotPoint" + gun, new Vector3 (0, 0.5f, 2.5f)));
+		Transform hatch = Child (car, "ShotPointYT", new Vector3 (0, 0.5f, -3.5f));
+		hatch.localRotation = Quaternion.Euler (0, 180, 0);
+		t.GetField ("shotPointYT").SetValue (ai, hatch);
+		t.GetField ("backBoom").SetValue (ai, Prefab<YouTong4> ("Boom", car.tag + "Boom").transform);
+		t.GetField ("backNail").SetValue (ai, Prefab<Nail> ("Nail", car.tag + "Nail").transform);
 	}
 
 	/// <summary>A prefab: an asset with a trigger box and a filled T on it.</summary>

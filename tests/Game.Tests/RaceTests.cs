@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -500,6 +501,47 @@ public class RaceTests : GameTest
 		Engine.Run (0.1f);
 		Assert.True (own.gameObject.activeSelf);
 		Assert.False (other.gameObject.activeSelf);
+		AssertNoErrors ();
+	}
+
+	[Theory]
+	[InlineData (0)]
+	[InlineData (1)]
+	[InlineData (2)]
+	[InlineData (3)]
+	[InlineData (4)]
+	[InlineData (5)]
+	public void EnemyCarsDriveShootThrowAndSidestep (int n)
+	{
+		RaceScene race = Race (n == 3 ? 0 : 3);
+		GameObject rival = race.Cars [n];
+		Component ai = rival.GetComponent (RaceScene.AiTypes [n]);
+		Engine.Run (2f);
+		Assert.True (rival.transform.position.z > 20, "the rival drives its waypoints");
+		Func<int> blood = () => (int)RaceScene.AiTypes [Global.CARNUMBER].GetField ("blood").GetValue (null);
+
+		race.Park ();
+		Stop (race);
+		Transform me = race.Player.transform;
+		rival.transform.position = me.position + me.forward * 15;
+		rival.transform.rotation = me.rotation;
+		Global.THROWRANGEMIN = 1;
+		GameObject thunder = (GameObject)ai.GetType ().GetField ("myThunder").GetValue (ai);
+		RunUntil (() => thunder.activeSelf, 2000);
+		int before = blood ();
+		Engine.Run (4f);
+		Assert.True (blood () < before, "the thunder beam hurts the player");
+		RunUntil (() => GameObject.FindGameObjectsWithTag (rival.tag + "Boom").Length > 0, 2000);
+
+		Global.SHOTRANGEMIN = 26;
+		rival.transform.position = me.position - me.forward * 20;
+		before = blood ();
+		RunUntil (() => blood () < before, 1000);
+
+		rival.transform.position = me.position - me.right * 3;
+		float x = rival.transform.position.x;
+		Engine.Run (1f);
+		Assert.True (rival.transform.position.x < x - 1, "the rival steps away from the player");
 		AssertNoErrors ();
 	}
 }
