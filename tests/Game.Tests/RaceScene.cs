@@ -14,6 +14,7 @@ public class RaceScene
 	public readonly Transform[] Road;
 	public S4_Init Init;
 	public S4BG Countdown;
+	public EnemyMes Wrecks;
 
 	public RaceScene (string level = "4_dead race scene", int waypoints = 73)
 	{
@@ -103,6 +104,10 @@ public class RaceScene
 			Scene.Fill (s);
 			foreach (var f in typeof (S4_Init).GetFields ().Where (f => f.FieldType == typeof (GameObject) && char.IsDigit (f.Name [f.Name.Length - 1]) && !f.Name.StartsWith ("car")))
 				((GameObject)f.GetValue (s)).SetActive (false);
+		});
+		Wrecks = Scene.Make<EnemyMes> ("EnemyMes", e => {
+			for (int n = 0; n < 6; n++) typeof (EnemyMes).GetField ("car" + n).SetValue (e, Cars [n]);
+			e.mainCamera = Init._camera;
 		});
 		Countdown = Scene.Make<S4BG> ("Countdown", s => {
 			s.sprite = new GameObject ("Sprite", typeof (UISprite), typeof (TweenAlpha)).GetComponent<UISprite> ();

@@ -544,4 +544,151 @@ public class RaceTests : GameTest
 		Assert.True (rival.transform.position.x < x - 1, "the rival steps away from the player");
 		AssertNoErrors ();
 	}
+
+	[Fact]
+	public void DestroyedRivalsAreWreckedAndWinningByCombatEndsTheRace ()
+	{
+		RaceScene race = Race ();
+		EnemyMes wrecks = race.Wrecks;
+		Car4.blood = -1;
+		Engine.Run (0.1f);
+		Assert.True (wrecks.car4OnFire.activeSelf);
+		Engine.Run (1.5f);
+		Assert.False (race.Cars [4].activeSelf);
+		Assert.Equal (Vector3.zero, race.Cars [4].transform.localScale);
+		Assert.False (EnemyMes.GAMEOVER);
+
+		Car0.blood = Car1.blood = Car2.blood = Car5.blood = -1;
+		Engine.Run (1.5f);
+		Assert.True (EnemyMes.GAMEOVER);
+		Assert.True (Global.IFSUCCEED);
+		Assert.Equal (1, EndLine.playerRankNum);
+		Assert.Equal (50, EndLine.RaceGold);
+		AssertNoErrors ();
+	}
+
+	[Fact]
+	public void ThePlayersWreckEndsTheRaceWithTheRivalsRanked ()
+	{
+		Global.IFENGLISH = true;
+		RaceScene race = Race ();
+		Engine.Run (2f);
+		Car3.blood = -1;
+		Engine.Run (2.5f);
+		Assert.False (EnemyMes.GAMEOVER);
+		Engine.Run (1f);
+		Assert.True (EnemyMes.GAMEOVER);
+		Assert.False (Global.IFSUCCEED);
+		Assert.Null (race.Init._camera.GetComponent<SmoothFollow> ().target);
+		string[] ranked = { race.Wrecks.firstName.text, race.Wrecks.secondName.text, race.Wrecks.thirdName.text };
+		Assert.Equal (3, ranked.Distinct ().Count ());
+		Assert.DoesNotContain ("DEATHTAXI", ranked);
+		Assert.Equal (FontStyle.Bold, race.Wrecks.firstName.fontStyle);
+	}
+
+	[Fact]
+	public void TrainingEndsBackAtTheLoginScreen ()
+	{
+		Global.IFTEST = true;
+		RaceScene race = Race ();
+		Car3.blood = -1;
+		Engine.Run (5f);
+		Assert.Equal ("教学完成，3秒后回到游戏", race.Wrecks.label.text);
+		RunUntil (() => Application.loadedLevel == 0 && Application.loadedLevelName == "0_Login");
+		Assert.False (Global.IFTEST);
+	}
+
+	/// <summary>A finish line across the road ahead with its two checkpoints, as the track has them.</summary>
+	static EndLine FinishLine (RaceScene race, Vector3 at)
+	{
+		EndLine line = Scene.Make<EndLine> ("EndLine", e => {
+			for (int n = 0; n < 6; n++) typeof (EndLine).GetField ("car" + n).SetValue (e, race.Cars [n]);
+			e.tag = "ENDLINE";
+			e.gameObject.AddComponent<BoxCollider> ().isTrigger = true;
+			e.GetComponent<BoxCollider> ().size = new Vector3 (400, 10, 1);
+		});
+		line.transform.position = at;
+		foreach (string name in line.GetType ().GetFields ().Where (f => f.FieldType == typeof (UILabel)).Select (f => f.Name))
+			((UILabel)typeof (EndLine).GetField (name).GetValue (line)).text = "";
+		return line;
+	}
+
+	[Fact]
+	public void ThreeLapsFinishTheRaceWithARank ()
+	{
+		Global.NAME = "Ryan";
+		Global.MARK = 100;
+		RaceScene race = Race ();
+		race.Park ();
+		Stop (race);
+		Transform me = race.Player.transform;
+		EndLine line = FinishLine (race, me.position + me.forward * 10);
+		GameObject check = new GameObject ("Check", typeof (BoxCollider)) { tag = "FINISHLINE" };
+		check.GetComponent<BoxCollider> ().isTrigger = true;
+		Engine.Run (0.1f);
+
+		void Pass (GameObject car, Vector3 through)
+		{
+			car.transform.position = through;
+			Engine.Run (0.04f);
+			car.transform.position = through + new Vector3 (0, 0, 50);
+			Engine.Run (0.04f);
+		}
+		for (int lap = 0; lap < 3; lap++) {
+			Pass (race.Cars [1], line.transform.position);
+			Pass (race.Cars [1], line.transform.position);
+		}
+		Assert.Equal ("愤怒麻雀", line.firstName.text);
+		Assert.Same (race.Cars [1], line.carFirst);
+		Pass (race.Player, line.transform.position);
+		Assert.Equal (0, line.circleCar3);
+		for (int lap = 0; lap < 3; lap++) {
+			Pass (race.Player, check.transform.position);
+			Pass (race.Player, check.transform.position);
+			Pass (race.Player, line.transform.position);
+		}
+		Assert.Equal (3, line.circleCar3);
+		Assert.Equal ("4", line.circleLabel.text);
+		Assert.True (EnemyMes.GAMEOVER);
+		Assert.Same (race.Player, line.carSecond);
+		Assert.Equal ("Ryan", line.secondName.text);
+		Engine.Run (0.1f);
+		Assert.Equal (2, EndLine.playerRankNum);
+		Assert.Equal (130, Global.MARK);
+		Assert.True (line.gold2.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void ResultsCountUpExpAndSave ()
+	{
+		Global.NAME = "Ryan";
+		Global.EXP = 900;
+		RaceScene race = Race ();
+		AndroidPlayer me = race.Driver;
+		EndLine.playerRankNum = 1;
+		EndLine.RaceGold = 50;
+		EndLine.enemyKilledNum = 3;
+		Global.IFSUCCEED = true;
+		EnemyMes.GAMEOVER = true;
+		Engine.Run (0.1f);
+		Assert.True (me.gameOverUp.gameObject.activeSelf);
+		Assert.False (me.anchorLeftTop.gameObject.activeSelf);
+		Engine.Run (4.1f);
+		Assert.Equal ("1", me.rankNum.text);
+		Assert.Equal ("表现优秀", me.rankState.text);
+		Assert.Equal ("3", me.killNum.text);
+		Assert.Equal ("60", me.killGold.text);
+		Assert.Equal ("168", me.timeGold.text);
+		Assert.Equal ("表现优秀", me.timeState.text);
+		Assert.Equal ("恭喜你，你的竞技状态不错。", me.describeForMark.text);
+		Engine.Run (1f);
+		Assert.Equal ("9", me.expLevel.text);
+		RunUntil (() => Time.timeScale == 0);
+		Assert.Equal ("278", me.expNum.text);
+		Assert.Equal (1178, Global.EXP);
+		Assert.Equal ("10", me.expLevel.text);
+		Assert.Equal (1178, PlayerPrefs.GetInt ("EXP"));
+		Assert.True (me.audio_LevelUp.isPlaying);
+		AssertNoErrors ();
+	}
 }
