@@ -397,6 +397,7 @@ public class RaceTests : GameTest
 			w.tag = "Wall0";
 			w.wall0 = wall;
 			w.gameObject.AddComponent<MeshRenderer> ();
+			w.audioWallBreak = Scene.Make<AudioWallBoom> ("WallSound", a => a.wallBreak = a.gameObject.AddComponent<AudioSource> ()).wallBreak;
 		});
 		ToBreakWall hint = Volume<ToBreakWall> ("ToBreakWall", me.position, 4);
 		Engine.Run (0.1f);
@@ -411,6 +412,9 @@ public class RaceTests : GameTest
 		Assert.False (wall.activeSelf);
 		Assert.False (walls.toBreakWall.gameObject.activeSelf);
 		Assert.True (walls.renderer.material.color.r > 0.6f, "a hit flashes the wall red");
+		Assert.NotNull (GameObject.Find ("WallSound(Clone)"));
+		Engine.Run (1.1f);
+		Assert.Null (GameObject.Find ("WallSound(Clone)"));
 		AssertNoErrors ();
 	}
 
@@ -689,6 +693,128 @@ public class RaceTests : GameTest
 		Assert.Equal ("10", me.expLevel.text);
 		Assert.Equal (1178, PlayerPrefs.GetInt ("EXP"));
 		Assert.True (me.audio_LevelUp.isPlaying);
+		AssertNoErrors ();
+	}
+
+	/// <summary>A HUD script with its car0..car5 (or Car0..Car5) fields pointing at the race's cars.</summary>
+	static T Hud<T> (RaceScene race) where T : Component
+	{
+		return Scene.Make<T> (typeof (T).Name, h => {
+			for (int n = 0; n < 6; n++) {
+				var f = typeof (T).GetField ("car" + n) ?? typeof (T).GetField ("Car" + n);
+				f.SetValue (h, f.FieldType == typeof (Transform) ? (object)race.Cars [n].transform : race.Cars [n]);
+			}
+		});
+	}
+
+	[Fact]
+	public void RaceHudShowsGasGoldHealthTargetAmmoAndMap ()
+	{
+		Global.MARK = 420;
+		Global.JQSTATE = 3;
+		Global.DXJQ3 = 4;
+		Global.Njq3 = Global.NJQ3 / 2;
+		RaceScene race = Race ();
+		EmemyMesShow status = Hud<EmemyMesShow> (race);
+		HPShow target = Hud<HPShow> (race);
+		S4_ShowBulletNum ammo = Scene.Make<S4_ShowBulletNum> ("Ammo");
+		Map map = Hud<Map> (race);
+		BeSeenOrNot seen = Hud<BeSeenOrNot> (race);
+		Map_Low_High floors = Hud<Map_Low_High> (race);
+		seen.corner1.transform.position = race.Player.transform.position + new Vector3 (0, 0, 1000);
+		floors.lowMeshFloor [0].transform.position = race.Player.transform.position + new Vector3 (0, 0, 1000);
+		Global.GAS = 10;
+		Car3.blood = Car3.Blood / 2;
+		Engine.Run (0.1f);
+		Assert.Equal (0.5f, status.gas.fillAmount, 3);
+		Assert.Equal ("420", status.mark.text);
+		Assert.Equal (" / " + Car3.Blood, status.myBlood.text);
+		Assert.Equal (0.5f, status.playerBlood.fillAmount, 2);
+		Assert.Equal (0.5f, ammo.jq1.fillAmount, 2);
+		Assert.Equal ("BulletNum3", ammo.jq1.spriteName);
+		Assert.False (target.red.gameObject.activeSelf);
+		Assert.Equal (race.Cars [4].transform.position.x, map.ball4.transform.position.x, 3);
+		Assert.Equal (race.Cars [4].transform.position.y - 300, map.ball4.transform.position.y, 3);
+		Assert.Same (map.ball3.transform, map.green.parent);
+		Assert.False (floors.meshFloor [0].gameObject.activeSelf);
+		Assert.True (floors.lowMeshFloor [0].gameObject.activeSelf);
+		Assert.True (floors.meshFloor [1].gameObject.activeSelf);
+
+		LockAhead (race, 4);
+		Car4.blood = 1000;
+		Engine.Run (0.1f);
+		Assert.True (target.red.gameObject.activeSelf);
+		Assert.Equal ("CAR4", target.head.spriteName);
+		Assert.Equal ("1000 / " + Car4.Blood, target.blood.text);
+		Engine.Run (3f);
+		Assert.False (seen.corner1.activeSelf);
+		Assert.True (seen.emptyLeft.activeSelf);
+		AssertNoErrors ();
+	}
+
+	[Fact]
+	public void PauseMenuPausesResumesSwitchesLanguageRestartsAndQuits ()
+	{
+		Global.NAME = "Ryan";
+		Global.MARK = 77;
+		RaceScene race = Race ();
+		AndroidPlayer me = race.Driver;
+		Click (me.PauseButton);
+		Assert.True (me.Option.gameObject.activeSelf);
+		Assert.Equal (0f, Time.timeScale);
+		Click (me.ContinueButton);
+		Assert.False (me.Option.gameObject.activeSelf);
+		Assert.Equal (1f, Time.timeScale);
+		Input.SetKey (KeyCode.Space, true);
+		Frames (1);
+		Input.SetKey (KeyCode.Space, false);
+		Frames (1);
+		Assert.Equal (0f, Time.timeScale);
+		Input.SetKey (KeyCode.Alpha1, true);
+		Frames (1);
+		Input.SetKey (KeyCode.Alpha1, false);
+		Frames (1);
+		Assert.Equal (1f, Time.timeScale);
+
+		string chinese = me.labelContinue.text;
+		Click (me.TitleScreenButton);
+		Assert.True (Global.IFENGLISH);
+		Assert.NotEqual (chinese, me.labelContinue.text);
+
+		Click (me.helpKill);
+		Assert.True (me.helpSprite.activeSelf);
+		Assert.StartsWith ("get 20 coins", me.helpLabel.text);
+
+		Click (me.QuitButton);
+		Assert.Equal (77, PlayerPrefs.GetInt ("MARK"));
+		Assert.Equal (1, APaymentHelperDemo.ExitDialogs);
+
+		Click (me.PauseButton);
+		Click (me.RestartButton);
+		Assert.Equal (1f, Time.timeScale);
+		RunUntil (() => Application.loadedLevelName == "1_0_2");
+	}
+
+	[Fact]
+	public void TrainingOptionReloadsInTrainingMode ()
+	{
+		RaceScene race = Race ();
+		Click (race.Driver.ShareButton);
+		Assert.True (Global.IFTEST);
+		RunUntil (() => Application.loadedLevelName == "1_0_2");
+	}
+
+	[Fact]
+	public void ScreenshotAndShareDuringTheRace ()
+	{
+		Screen.width = 32;
+		Screen.height = 24;
+		RaceScene race = Race ();
+		Click (race.Driver.shotScreenAndShare);
+		Frames (3);
+		Assert.True (System.IO.File.Exists (System.IO.Path.Combine (DataPath, "MyImage.png")));
+		Assert.Single (System.IO.Directory.GetFiles (System.IO.Path.Combine (DataPath, "Gallery", "MyApp")));
+		Assert.True (System.IO.File.Exists (System.IO.Path.Combine (DataPath, "Gallery", "Existing", "MyImage.png")));
 		AssertNoErrors ();
 	}
 }
