@@ -12,7 +12,7 @@ public class TeachRace : MonoBehaviour {
 	public Transform car3;
 	public Transform carPosition;
 
-	void OnAwake()
+	void Awake()
 	{
 		if(!Global.IFTEST)
 		{
