@@ -7,7 +7,7 @@ public class LGameOver : MonoBehaviour {
 		{
 			if (Application.GetStreamProgressForLevel(1) >= 1)
 			{
-				Application.LoadLevel("ChoiceCar");
+				Application.LoadLevel("2_ChoiceCar");
 			}
 		}
 		
@@ -15,7 +15,7 @@ public class LGameOver : MonoBehaviour {
 		{
 			if (Application.GetStreamProgressForLevel(2) >= 1)
 			{
-				Application.LoadLevel("dead race scene");
+				Application.LoadLevel("4_dead race scene");
 			}
 		}
 	}

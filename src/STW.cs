@@ -10,7 +10,7 @@ public class STW : MonoBehaviour {
 	Vector3 deletePosition;
 	Vector3 widthPosition;
 
-	void OnUpdate()
+	void Update()
 	{
 		deletePosition=mTarget.position-mCamera.transform.position;
 		widthPosition = lineTarget.position;

@@ -27,7 +27,7 @@ public abstract class GameTest : IDisposable
 		.Where (f => !f.IsLiteral && !f.IsInitOnly)
 		.ToDictionary (f => f, f => { object v = f.GetValue (null); return v is Array ? ((Array)v).Clone () : v; });
 
-	public void Dispose ()
+	public virtual void Dispose ()
 	{
 		Engine.Reset ();
 		if (Directory.Exists (DataPath)) Directory.Delete (DataPath, true);
