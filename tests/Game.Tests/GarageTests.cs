@@ -262,6 +262,9 @@ public class GarageTests : GameTest
 		Frames (1);
 		Assert.Equal ("普通", maps.easyOrHard.text);
 
+		Quaternion view = maps.cam.transform.rotation;
+		maps.mapShow.SendMessage ("OnDrag", new Vector2 (30, 0));
+		Assert.NotEqual (view, maps.cam.transform.rotation);
 		maps.mapShow.SendMessage ("OnPress", true);
 		Assert.False (maps.mainCam.GetComponent<TBDragOrbit> ().enabled);
 		maps.mapShow.SendMessage ("OnPress", false);
