@@ -39,6 +39,15 @@ public abstract class GameTest : IDisposable
 	{
 		widget.SendMessage ("OnClick", SendMessageOptions.DontRequireReceiver);
 	}
+	/// <summary>A share leaves MyImage.png (a real PNG), one shot in the gallery's MyApp album and a copy of the image.</summary>
+	protected void AssertScreenshotSaved ()
+	{
+		string image = Path.Combine (DataPath, "MyImage.png");
+		Assert.Equal (new byte[] { 137, 80, 78, 71 }, File.ReadAllBytes (image) [..4]);
+		Assert.Single (Directory.GetFiles (Path.Combine (DataPath, "Gallery", "MyApp")));
+		Assert.True (File.Exists (Path.Combine (DataPath, "Gallery", "Existing", "MyImage.png")));
+	}
+
 	/// <summary>Fails with each distinct place where a script threw.</summary>
 	protected static void AssertNoErrors ()
 	{

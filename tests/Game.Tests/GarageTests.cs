@@ -334,11 +334,7 @@ public class GarageTests : GameTest
 		Click (change.shotAndShare);
 		Frames (3);
 		Assert.Empty (Engine.Errors);
-		string image = Path.Combine (DataPath, "MyImage.png");
-		Assert.True (File.Exists (image));
-		Assert.Equal (new byte[] { 137, 80, 78, 71 }, File.ReadAllBytes (image)[..4]);
-		Assert.Single (Directory.GetFiles (Path.Combine (DataPath, "Gallery", "MyApp")));
-		Assert.True (File.Exists (Path.Combine (DataPath, "Gallery", "Existing", "MyImage.png")));
+		AssertScreenshotSaved ();
 		Assert.True (Flag (change, "saved"));
 		Assert.True (Flag (change, "saved2"));
 	}

@@ -812,9 +812,7 @@ public class RaceTests : GameTest
 		RaceScene race = Race ();
 		Click (race.Driver.shotScreenAndShare);
 		Frames (3);
-		Assert.True (System.IO.File.Exists (System.IO.Path.Combine (DataPath, "MyImage.png")));
-		Assert.Single (System.IO.Directory.GetFiles (System.IO.Path.Combine (DataPath, "Gallery", "MyApp")));
-		Assert.True (System.IO.File.Exists (System.IO.Path.Combine (DataPath, "Gallery", "Existing", "MyImage.png")));
+		AssertScreenshotSaved ();
 		AssertNoErrors ();
 	}
 }
