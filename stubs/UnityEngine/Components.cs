@@ -16,8 +16,8 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1f, pitch = 1f;
-		public bool loop, mute, playOnAwake = true;
+		public float volume = 1f;
+		public bool loop;
 		float startedAt = -1;
 		public float time { get { return isPlaying ? Time.time - startedAt : 0; } set { if (isPlaying) startedAt = Time.time - value; } }
 		/// <summary>From Play() until Stop() or until the clip's length has passed (a looping clip plays on).</summary>
@@ -30,7 +30,6 @@ namespace UnityEngine
 		}
 		public void Play () { startedAt = Time.time; }
 		public void Stop () { startedAt = -1; }
-		public void Pause () { startedAt = -1; }
 		public void PlayOneShot (AudioClip clip) { }
 		public void PlayOneShot (AudioClip clip, float volumeScale) { }
 	}
@@ -49,15 +48,14 @@ namespace UnityEngine
 		public bool Play (string animation) { Playing = animation; return true; }
 		public void CrossFade (string animation) { Playing = animation; }
 		public void CrossFade (string animation, float fadeLength) { Playing = animation; }
-		public bool IsPlaying (string animation) { return Playing == animation; }
 		public void Stop () { Playing = null; }
 	}
 
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60f, nearClipPlane = 0.3f, farClipPlane = 1000f;
+		public float fieldOfView = 60f;
+
 		public RenderTexture targetTexture;
-		public static Camera main { get { GameObject g = GameObject.FindWithTag ("MainCamera"); return g ? g.camera : null; } }
 		/// <summary>Pinhole projection onto a Screen.width x Screen.height screen, origin at the bottom left.</summary>
 		public Vector3 WorldToScreenPoint (Vector3 p)
 		{
@@ -85,7 +83,6 @@ namespace UnityEngine
 		Material mat;
 		public bool enabled = true;
 		public Material material { get { return mat ?? (mat = new Material ()); } set { mat = value; } }
-		public Material sharedMaterial { get { return material; } set { material = value; } }
 	}
 	public class MeshRenderer : Renderer { }
 
@@ -122,8 +119,6 @@ namespace UnityEngine
 				}
 		}
 		public void ReadPixels (Rect source, int destX, int destY, bool recalculateMipMaps) { ReadPixels (source, destX, destY); }
-		public void SetPixel (int x, int y, Color c) { pixels [y * width + x] = c; }
-		public Color GetPixel (int x, int y) { return pixels [y * width + x]; }
 		public void Apply () { }
 		/// <summary>A real PNG (8-bit RGBA) of the texture's pixels.</summary>
 		public byte[] EncodeToPNG ()
@@ -167,13 +162,11 @@ namespace UnityEngine
 	/// <summary>While enabled, moves its object straight toward its destination at its speed (no path finding).</summary>
 	public class NavMeshAgent : Behaviour
 	{
-		public float speed = 3.5f, acceleration = 8f, angularSpeed = 120f, stoppingDistance;
+		public float speed = 3.5f, acceleration = 8f, stoppingDistance;
+
 		public Vector3 destination { get; set; }
 		bool hasPath;
 		public bool SetDestination (Vector3 target) { destination = target; hasPath = true; return true; }
-		public void Stop () { hasPath = false; }
-		public void Resume () { hasPath = true; }
-		public float remainingDistance { get { return hasPath ? Vector3.Distance (transform.position, destination) : 0; } }
 		internal static void MoveAll (float dt)
 		{
 			foreach (NavMeshAgent a in Engine.Active<NavMeshAgent> ().ToList ()) {
@@ -206,7 +199,6 @@ namespace UnityEngine
 	{
 		public static Color fogColor;
 		public static float fogDensity;
-		public static bool fog;
 	}
 
 	public static class Gizmos

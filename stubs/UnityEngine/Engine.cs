@@ -48,7 +48,6 @@ namespace UnityEngine
 			while (Time.timeScale > 0 && fixedAccumulator >= Time.fixedDeltaTime) {
 				fixedAccumulator -= Time.fixedDeltaTime;
 				InFixedStep = true;
-				Time.fixedTime += Time.fixedDeltaTime;
 				Broadcast ("FixedUpdate");
 				Physics.Step (Time.fixedDeltaTime);
 				InFixedStep = false;

@@ -7,7 +7,6 @@ namespace UnityEngine
 	{
 		public float x, y;
 		public Vector2 (float x, float y) { this.x = x; this.y = y; }
-		public static Vector2 zero { get { return new Vector2 (0, 0); } }
 		public static Vector2 operator + (Vector2 a, Vector2 b) { return new Vector2 (a.x + b.x, a.y + b.y); }
 		public static Vector2 operator - (Vector2 a, Vector2 b) { return new Vector2 (a.x - b.x, a.y - b.y); }
 		public static Vector2 operator * (Vector2 a, float d) { return new Vector2 (a.x * d, a.y * d); }
@@ -36,7 +35,6 @@ namespace UnityEngine
 		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
 		public float magnitude { get { return (float)Math.Sqrt (sqrMagnitude); } }
 		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
-		public void Normalize () { this = normalized; }
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator - (Vector3 a) { return new Vector3 (-a.x, -a.y, -a.z); }
@@ -153,21 +151,6 @@ namespace UnityEngine
 			if (Dot (a, b) < 0) b = new Quaternion (-b.x, -b.y, -b.z, -b.w);
 			return new Quaternion (a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t).Normalized ();
 		}
-		public static Quaternion Slerp (Quaternion a, Quaternion b, float t)
-		{
-			t = Mathf.Clamp01 (t);
-			float d = Dot (a, b);
-			if (d < 0) { b = new Quaternion (-b.x, -b.y, -b.z, -b.w); d = -d; }
-			if (d > 0.9995f) return Lerp (a, b, t);
-			float th = (float)Math.Acos (d), s = (float)Math.Sin (th);
-			float wa = (float)Math.Sin ((1 - t) * th) / s, wb = (float)Math.Sin (t * th) / s;
-			return new Quaternion (a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
-		}
-		public static Quaternion RotateTowards (Quaternion from, Quaternion to, float maxDegrees)
-		{
-			float angle = Angle (from, to);
-			return angle == 0 ? to : Slerp (from, to, Mathf.Min (1f, maxDegrees / angle));
-		}
 		public static Quaternion LookRotation (Vector3 forward) { return LookRotation (forward, Vector3.up); }
 		public static Quaternion LookRotation (Vector3 forward, Vector3 up)
 		{
@@ -206,7 +189,6 @@ namespace UnityEngine
 		public const float PI = (float)Math.PI;
 		public const float Deg2Rad = PI / 180f;
 		public const float Rad2Deg = 180f / PI;
-		public const float Infinity = float.PositiveInfinity;
 		public static float Abs (float f) { return Math.Abs (f); }
 		public static int Abs (int i) { return Math.Abs (i); }
 		public static float Min (float a, float b) { return a < b ? a : b; }
@@ -216,14 +198,7 @@ namespace UnityEngine
 		public static float Sin (float f) { return (float)Math.Sin (f); }
 		public static float Cos (float f) { return (float)Math.Cos (f); }
 		public static float Atan (float f) { return (float)Math.Atan (f); }
-		public static float Atan2 (float y, float x) { return (float)Math.Atan2 (y, x); }
-		public static float Sqrt (float f) { return (float)Math.Sqrt (f); }
-		public static float Pow (float f, float p) { return (float)Math.Pow (f, p); }
-		public static float Sign (float f) { return f >= 0 ? 1f : -1f; }
 		public static float Floor (float f) { return (float)Math.Floor (f); }
-		public static int RoundToInt (float f) { return (int)Math.Round (f, MidpointRounding.ToEven); }
-		public static int FloorToInt (float f) { return (int)Math.Floor (f); }
-		public static int CeilToInt (float f) { return (int)Math.Ceiling (f); }
 		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static int Clamp (int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01 (float v) { return Clamp (v, 0, 1); }
@@ -235,10 +210,6 @@ namespace UnityEngine
 			return d > 180f ? d - 360f : d;
 		}
 		public static float LerpAngle (float a, float b, float t) { return a + DeltaAngle (a, b) * Clamp01 (t); }
-		public static float MoveTowards (float current, float target, float maxDelta)
-		{
-			return Abs (target - current) <= maxDelta ? target : current + Sign (target - current) * maxDelta;
-		}
 	}
 
 	public static class Random
@@ -246,7 +217,6 @@ namespace UnityEngine
 		static System.Random rng = new System.Random ();
 		/// <summary>Not Unity API: lets a host make a run repeatable.</summary>
 		public static void InitState (int seed) { rng = new System.Random (seed); }
-		public static float value { get { return (float)rng.NextDouble (); } }
 		public static float Range (float min, float max) { return min + (float)rng.NextDouble () * (max - min); }
 		public static int Range (int min, int max) { return max <= min ? min : rng.Next (min, max); }
 	}
@@ -260,12 +230,6 @@ namespace UnityEngine
 		public static Color green { get { return new Color (0, 1, 0); } }
 		public static Color white { get { return new Color (1, 1, 1); } }
 		public static Color black { get { return new Color (0, 0, 0); } }
-		public static Color clear { get { return new Color (0, 0, 0, 0); } }
-		public static Color Lerp (Color x, Color y, float t)
-		{
-			t = Mathf.Clamp01 (t);
-			return new Color (x.r + (y.r - x.r) * t, x.g + (y.g - x.g) * t, x.b + (y.b - x.b) * t, x.a + (y.a - x.a) * t);
-		}
 		public override string ToString () { return string.Format ("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
 	}
 
@@ -279,7 +243,6 @@ namespace UnityEngine
 	{
 		public Vector3 origin, direction;
 		public Ray (Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-		public Vector3 GetPoint (float d) { return origin + direction * d; }
 	}
 
 	public struct Bounds

@@ -24,11 +24,9 @@ namespace UnityEngine
 		public override bool Equals (object o) { return o is Object ? this == (Object)o : o == null && IsNull (this); }
 		public override int GetHashCode () { return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode (this); }
 		public override string ToString () { return name + " (" + GetType ().Name + ")"; }
-		public int GetInstanceID () { return GetHashCode (); }
 
 		public static void Destroy (Object obj) { Destroy (obj, 0); }
 		public static void Destroy (Object obj, float t) { if (obj) Engine.ScheduleDestroy (obj, t); }
-		public static void DestroyImmediate (Object obj) { if (obj) Engine.DestroyNow (obj); }
 		public static void DontDestroyOnLoad (Object obj)
 		{
 			GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
@@ -46,12 +44,6 @@ namespace UnityEngine
 			GameObject copy = Engine.CloneTree (src, place);
 			if (original is GameObject) return copy;
 			return copy.GetComponent (original.GetType ());
-		}
-		public static Object FindObjectOfType (Type type) { return FindObjectsOfType (type).FirstOrDefault (); }
-		public static Object[] FindObjectsOfType (Type type)
-		{
-			return Engine.Objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components)
-				.Where (c => type.IsInstanceOfType (c)).Cast<Object> ().ToArray ();
 		}
 		internal Object CloneRaw () { return (Object)MemberwiseClone (); }
 	}
@@ -86,7 +78,6 @@ namespace UnityEngine
 		public bool activeInHierarchy {
 			get { return !destroyed && activeFlag && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
-		public bool active { get { return activeInHierarchy; } set { SetActive (value); } }
 		public void SetActive (bool value)
 		{
 			if (value == activeFlag) return;
@@ -109,27 +100,11 @@ namespace UnityEngine
 		public Component GetComponent (Type type) { return components.FirstOrDefault (c => !c.destroyed && type.IsInstanceOfType (c)); }
 		public T GetComponent<T> () where T : Component { return (T)GetComponent (typeof (T)); }
 		public Component GetComponent (string type) { return components.FirstOrDefault (c => !c.destroyed && c.GetType ().Name == type); }
-		public T GetComponentInChildren<T> () where T : Component
-		{
-			return GetComponentsInChildren<T> (false).FirstOrDefault ();
-		}
-		public T[] GetComponentsInChildren<T> () where T : Component { return GetComponentsInChildren<T> (false); }
-		public T[] GetComponentsInChildren<T> (bool includeInactive) where T : Component
-		{
-			return transform.SelfAndDescendants ().Where (t => includeInactive || t.gameObject.activeInHierarchy)
-				.SelectMany (t => t.gameObject.components).OfType<T> ().Where (c => !c.destroyed).ToArray ();
-		}
-		public T[] GetComponents<T> () where T : Component { return components.OfType<T> ().Where (c => !c.destroyed).ToArray (); }
 
 		public void SendMessage (string methodName) { Engine.Send (this, methodName, null, false, SendMessageOptions.RequireReceiver); }
 		public void SendMessage (string methodName, object value) { Engine.Send (this, methodName, value, true, SendMessageOptions.RequireReceiver); }
 		public void SendMessage (string methodName, object value, SendMessageOptions options) { Engine.Send (this, methodName, value, true, options); }
 		public void SendMessage (string methodName, SendMessageOptions options) { Engine.Send (this, methodName, null, false, options); }
-		public void BroadcastMessage (string methodName, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			foreach (Transform t in transform.SelfAndDescendants ().ToList ())
-				if (t.gameObject.activeInHierarchy) Engine.Send (t.gameObject, methodName, null, false, SendMessageOptions.DontRequireReceiver);
-		}
 
 		public AudioSource audio { get { return GetComponent<AudioSource> (); } }
 		public Renderer renderer { get { return GetComponent<Renderer> (); } }
@@ -140,8 +115,6 @@ namespace UnityEngine
 		public GUIText guiText { get { return GetComponent<GUIText> (); } }
 
 		public static GameObject Find (string name) { return Engine.Find (name); }
-		public static GameObject FindWithTag (string tag) { return FindGameObjectWithTag (tag); }
-		public static GameObject FindGameObjectWithTag (string tag) { return FindGameObjectsWithTag (tag).FirstOrDefault (); }
 		public static GameObject[] FindGameObjectsWithTag (string tag)
 		{
 			return Engine.Objects.Where (g => g.activeInHierarchy && g.tag == tag).ToArray ();
@@ -161,10 +134,6 @@ namespace UnityEngine
 		public Component GetComponent (Type type) { return owner.GetComponent (type); }
 		public T GetComponent<T> () where T : Component { return owner.GetComponent<T> (); }
 		public Component GetComponent (string type) { return owner.GetComponent (type); }
-		public T GetComponentInChildren<T> () where T : Component { return owner.GetComponentInChildren<T> (); }
-		public T[] GetComponentsInChildren<T> () where T : Component { return owner.GetComponentsInChildren<T> (); }
-		public T[] GetComponentsInChildren<T> (bool includeInactive) where T : Component { return owner.GetComponentsInChildren<T> (includeInactive); }
-		public T[] GetComponents<T> () where T : Component { return owner.GetComponents<T> (); }
 		public void SendMessage (string methodName) { owner.SendMessage (methodName); }
 		public void SendMessage (string methodName, object value) { owner.SendMessage (methodName, value); }
 		public void SendMessage (string methodName, object value, SendMessageOptions options) { owner.SendMessage (methodName, value, options); }
@@ -243,8 +212,6 @@ namespace UnityEngine
 			if (!ReferenceEquals (value, null)) value.children.Add (this);
 		}
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild (int i) { return children [i]; }
 		public IEnumerator GetEnumerator () { return children.ToList ().GetEnumerator (); }
 		internal IEnumerable<Transform> SelfAndDescendants ()
 		{
@@ -261,8 +228,6 @@ namespace UnityEngine
 			}
 			return t;
 		}
-		public Transform FindChild (string path) { return Find (path); }
-		public bool IsChildOf (Transform p) { return this == p || parentTransform != null && parentTransform.IsChildOf (p); }
 
 		public Vector3 position {
 			get { return parentTransform == null ? localPosition : parentTransform.TransformPoint (localPosition); }
@@ -292,7 +257,6 @@ namespace UnityEngine
 		}
 		static float Div (float a, float b) { return b == 0 ? 0 : a / b; }
 		public Vector3 TransformDirection (Vector3 d) { return rotation * d; }
-		public Vector3 InverseTransformDirection (Vector3 d) { return Quaternion.Inverse (rotation) * d; }
 
 		public void Translate (Vector3 v) { Translate (v, Space.Self); }
 		public void Translate (Vector3 v, Space relativeTo) { position += relativeTo == Space.World ? v : TransformDirection (v); }
@@ -313,12 +277,6 @@ namespace UnityEngine
 		{
 			if (relativeTo == Space.Self) localRot = localRot * Quaternion.AngleAxis (angle, axis);
 			else rotation = Quaternion.AngleAxis (angle, axis) * rotation;
-		}
-		public void RotateAround (Vector3 point, Vector3 axis, float angle)
-		{
-			Quaternion q = Quaternion.AngleAxis (angle, axis);
-			position = point + q * (position - point);
-			rotation = q * rotation;
 		}
 		public void LookAt (Transform target) { LookAt (target.position, Vector3.up); }
 		public void LookAt (Transform target, Vector3 worldUp) { LookAt (target.position, worldUp); }

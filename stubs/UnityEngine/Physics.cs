@@ -46,23 +46,15 @@ namespace UnityEngine
 		protected override Vector3 LocalSize { get { return size; } }
 	}
 
-	public class SphereCollider : Collider
-	{
-		public Vector3 center = Vector3.zero;
-		public float radius = 0.5f;
-		protected override Vector3 LocalCenter { get { return center; } }
-		protected override Vector3 LocalSize { get { return Vector3.one * radius * 2f; } }
-	}
-
 	public class WheelCollider : Collider
 	{
-		public float motorTorque, brakeTorque, steerAngle;
+		public float motorTorque;
 	}
 
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public bool isKinematic, useGravity = true;
+		public bool isKinematic;
 	}
 
 	public class Collision

@@ -13,14 +13,10 @@ namespace UnityEngine
 		static System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew ();
 		static float frameDelta;
 		public static float time { get; private set; }
-		public static float fixedTime { get; internal set; }
 		public static float fixedDeltaTime = 0.02f;
 		public static float deltaTime { get { return Engine.InFixedStep ? fixedDeltaTime : frameDelta * scale; } }
 		public static float timeScale { get { return scale; } set { scale = Math.Max (0, value); } }
 		public static float realtimeSinceStartup { get; private set; }
-		public static float timeSinceLevelLoad { get { return time - levelLoadTime; } }
-		public static int frameCount { get { return Engine.FrameCount; } }
-		internal static float levelLoadTime;
 		internal static void BeginFrame (float dt)
 		{
 			frameDelta = dt;
@@ -30,7 +26,7 @@ namespace UnityEngine
 		internal static void Reset ()
 		{
 			scale = 1f;
-			time = fixedTime = realtimeSinceStartup = frameDelta = levelLoadTime = 0;
+			time = realtimeSinceStartup = frameDelta = 0;
 			fixedDeltaTime = 0.02f;
 		}
 	}
@@ -58,7 +54,6 @@ namespace UnityEngine
 			KeyCode k;
 			return Enum.TryParse (name.Replace (" ", ""), true, out k) ? k : KeyCode.None;
 		}
-		public static bool GetMouseButton (int button) { return GetKey (KeyCode.Mouse0 + button); }
 		public static bool GetMouseButtonDown (int button) { return GetKeyDown (KeyCode.Mouse0 + button); }
 		public static float GetAxis (string name) { float v; return axes.TryGetValue (name, out v) ? v : 0; }
 
@@ -124,7 +119,6 @@ namespace UnityEngine
 			JsonElement e;
 			return Values.TryGetValue (key, out e) && e.ValueKind == JsonValueKind.String ? e.GetString () : defaultValue;
 		}
-		public static void DeleteKey (string key) { Values.Remove (key); Save (); }
 		public static void DeleteAll () { Values.Clear (); Save (); }
 	}
 
@@ -144,7 +138,6 @@ namespace UnityEngine
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
 		public static int loadedLevel { get; private set; }
 		public static string loadedLevelName { get; private set; } = "";
-		public static bool isLoadingLevel { get { return loads.Count > 0; } }
 		/// <summary>The build's scene list: one scene name a line, in build order (Scenes.txt beside the game).</summary>
 		public static IList<string> Scenes {
 			get {
@@ -154,7 +147,6 @@ namespace UnityEngine
 				return scenes;
 			}
 		}
-		public static int levelCount { get { return Scenes.Count; } }
 		/// <summary>Not Unity API: URLs the game asked to open.</summary>
 		public static readonly List<string> OpenedUrls = new List<string> ();
 
@@ -176,7 +168,6 @@ namespace UnityEngine
 		public static float GetStreamProgressForLevel (string name) { return 1f; }
 		public static float GetStreamProgressForLevel (int index) { return 1f; }
 		public static void OpenURL (string url) { OpenedUrls.Add (url); Debug.Log ("OpenURL " + url); }
-		public static void Quit () { Debug.Log ("Application.Quit"); }
 
 		/// <summary>Unloads the scene's objects, except those kept by DontDestroyOnLoad, and makes the level current.</summary>
 		static void Load (int index)
@@ -184,7 +175,6 @@ namespace UnityEngine
 			Engine.UnloadScene ();
 			loadedLevel = index;
 			loadedLevelName = Scenes [index];
-			Time.levelLoadTime = Time.time;
 			Debug.Log ("Loaded level " + index + " \"" + loadedLevelName + "\"");
 			if (LevelLoaded != null) LevelLoaded (loadedLevelName);
 		}
@@ -238,10 +228,7 @@ namespace UnityEngine
 		/// <summary>Not Unity API: the last thousand messages logged, for a host to read.</summary>
 		public static readonly List<string> Messages = new List<string> ();
 		public static void Log (object message) { Write ("", message); }
-		public static void LogWarning (object message) { Write ("Warning: ", message); }
 		public static void LogError (object message) { Write ("Error: ", message); }
-		public static void DrawLine (Vector3 start, Vector3 end) { }
-		public static void DrawLine (Vector3 start, Vector3 end, Color color) { }
 		static void Write (string kind, object message)
 		{
 			string text = kind + message;
