@@ -1,5 +1,4 @@
 // Stand-in for NGUI: the widgets keep what the game sets and reads; clicks arrive as NGUI's messages.
-using System.Collections.Generic;
 using UnityEngine;
 
 public class UIWidget : MonoBehaviour
@@ -30,7 +29,6 @@ public class UITexture : UIWidget
 public class UIButton : MonoBehaviour
 {
 	public string normalSprite = "";
-	public bool isEnabled = true;
 }
 
 public class UICamera : MonoBehaviour
@@ -39,7 +37,6 @@ public class UICamera : MonoBehaviour
 
 public class TweenAlpha : MonoBehaviour
 {
-	public float from = 1f, to = 1f, duration = 1f;
 }
 
 /// <summary>Turns NGUI's messages on its object into the delegates the game sets.</summary>
