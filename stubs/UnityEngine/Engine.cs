@@ -22,8 +22,6 @@ namespace UnityEngine
 		internal static bool InFixedStep;
 		/// <summary>Bumped whenever objects, components, activation or parents change, so cached lists are rebuilt.</summary>
 		internal static int Version;
-		static int liveVersion = -1;
-		static List<MonoBehaviour> live;
 		/// <summary>The components of a type on active objects, cached until the scene changes.</summary>
 		internal static List<T> Active<T> () where T : Component
 		{
