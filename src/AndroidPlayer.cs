@@ -2129,6 +2129,7 @@ public class AndroidPlayer : MonoBehaviour
 			if(!Global.IFR3&&!Global.IFTEST)
 			{
 				Global.RIGHTCORNERNUMBER=33;
+				ifR=false;
 				ToLock();
 				Global.SetTextChineseOrEnglish(labelToLock,"是否使用"+Global.PRICER3+" 钻石解锁这把枪","Unlock the gun will cost you "+Global.PRICER3+" diamonds");
 			}else
@@ -2168,6 +2169,7 @@ public class AndroidPlayer : MonoBehaviour
 			if(!Global.IFR4&&!Global.IFTEST)
 			{
 				Global.RIGHTCORNERNUMBER=34;
+				ifR=false;
 				ToLock();
 				Global.SetTextChineseOrEnglish(labelToLock,"是否使用"+Global.PRICER4+" 钻石解锁这把枪","Unlock the gun will cost you "+Global.PRICER4+" diamonds");
 			}else
@@ -2207,6 +2209,7 @@ public class AndroidPlayer : MonoBehaviour
 			if(!Global.IFR5&&!Global.IFTEST)
 			{
 				Global.RIGHTCORNERNUMBER=35;
+				ifR=false;
 				ToLock();
 				Global.SetTextChineseOrEnglish(labelToLock,"是否使用"+Global.PRICER5+" 钻石解锁这把枪","Unlock the gun will cost you "+Global.PRICER5+" diamonds");
 			}else

@@ -254,7 +254,7 @@ public class S0Login : MonoBehaviour {
 				Global.MARK = PlayerPrefs.GetInt ("MARK");
 				Global.MARK += 300;
 				PlayerPrefs.SetString ("WEBSITE", "CALNETEC");
-				Global.WriteData ();
+				PlayerPrefs.SetInt ("MARK", Global.MARK);
 			}
 			else {
 				Global.MARK += 300;

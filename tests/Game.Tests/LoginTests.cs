@@ -66,6 +66,8 @@ public class LoginTests : GameTest
 		PlayerPrefs.SetString ("NAME", "Old");
 		PlayerPrefs.SetInt ("NOFIRSTTIME", 2);
 		PlayerPrefs.SetInt ("MARK", 1000);
+		PlayerPrefs.SetInt ("MONEY", 25);
+		PlayerPrefs.SetInt ("Njq1", 40);
 		S0Login login = Program.BuildLoginScreen ();
 		Frames (1);
 		Assert.Equal ("Old", login.myName.text);
@@ -75,6 +77,9 @@ public class LoginTests : GameTest
 		Click (login.website);
 		Assert.Equal (1300, Global.MARK);
 		Assert.Equal (1300, PlayerPrefs.GetInt ("MARK"));
+		Assert.Equal ("Old", PlayerPrefs.GetString ("NAME"));
+		Assert.Equal (25, PlayerPrefs.GetInt ("MONEY"));
+		Assert.Equal (40, PlayerPrefs.GetInt ("Njq1"));
 		Assert.Contains ("http://www.qudagames.com", Application.OpenedUrls);
 
 		Click (login.back);
@@ -182,6 +187,12 @@ public class LoginTests : GameTest
 		Engine.Run (1f);
 		Assert.True (Global.PLAYTIME > 7199.9f);
 		Assert.Equal (1, Global.PLAYERLEVEL);
+		Global.PLAYTIME = 100000;
+		Engine.Run (0.1f);
+		Assert.Equal (11, Global.PLAYERLEVEL);
+		Global.PLAYTIME = 300000;
+		Engine.Run (0.1f);
+		Assert.Equal (22, Global.PLAYERLEVEL);
 
 		XXIsFinished notice = Scene.Make<XXIsFinished> ("Finished");
 		Engine.Run (1f);

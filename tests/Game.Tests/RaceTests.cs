@@ -222,6 +222,9 @@ public class RaceTests : GameTest
 		Global.NAME = "Ryan";
 		RaceScene race = Race ();
 		AndroidPlayer me = race.Driver;
+		Global.Nr1 = 1;
+		Click (me.rocketButton1);
+		Assert.True (me.daodans [1].gameObject.activeSelf);
 		Click (me.rocketOut);
 		Assert.True (me.weaponBox.activeSelf);
 		Assert.True (me.rocketButton3.activeSelf);
@@ -234,6 +237,7 @@ public class RaceTests : GameTest
 		Assert.True (me.toLock.activeSelf);
 		Assert.Equal (0f, Time.timeScale);
 		Assert.Equal ("是否使用6 钻石解锁这把枪", me.labelToLock.text);
+		Assert.False (me.daodans [2].gameObject.activeSelf, "a locked level fires no rocket");
 		Click (me.toLockYes);
 		Assert.True (Global.IFR3);
 		Assert.Equal (4, Global.MONEY);
