@@ -91,8 +91,6 @@ public class REPAIR : MonoBehaviour {
 				}
 			}
 		}else{
-			GetComponent<AndroidPlayer>().enabled=true;
-			GetComponent<NavMeshAgent>().speed=0f;
 			triggerTag=null;
 			if(aniGas.activeSelf){
 				aniGas.SetActive(false);

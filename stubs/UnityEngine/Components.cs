@@ -170,7 +170,7 @@ namespace UnityEngine
 		internal static void MoveAll (float dt)
 		{
 			foreach (NavMeshAgent a in Engine.Active<NavMeshAgent> ().ToList ()) {
-				if (!a.enabled || !a.hasPath || a.destroyed) continue;
+				if (!a.enabled || !a.hasPath || a.destroyed || a.speed <= 0) continue;
 				Transform t = a.transform;
 				Vector3 to = a.destination - t.position;
 				if (to.magnitude <= a.stoppingDistance) continue;

@@ -39,8 +39,9 @@ public class RaceScene
 			car.AddComponent<AudioSource> ().enabled = false;
 			car.AddComponent<NavMeshAgent> ().enabled = false;
 			Transform bone = new GameObject ("Bone_Root").transform;
-			bone.parent = car.transform;
 			new GameObject ("Bone_Cap") { tag = car.tag }.transform.parent = bone;
+			bone.parent = car.transform;
+			bone.localPosition = Vector3.zero;
 			Cars [n] = car;
 		}
 		for (int n = 0; n < 6; n++) {

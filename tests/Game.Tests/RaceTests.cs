@@ -341,6 +341,9 @@ public class RaceTests : GameTest
 		Assert.Equal ("Repair2", REPAIR.triggerTag);
 		Engine.Run (5f);
 		Assert.Equal (Car3.Blood, Car3.blood);
+		Click (race.Driver.downButton);
+		Engine.Run (2f);
+		Assert.True (Vector3.Distance (me.position, repair.repairPoint2.position) > 10, "the car drives away after a refill");
 		AssertNoErrors ();
 	}
 
@@ -351,14 +354,18 @@ public class RaceTests : GameTest
 		race.Park ();
 		Stop (race);
 		Transform me = race.Player.transform;
-		GAS lane = Scene.Make<GAS> ("Lane", g => g.gameObject.AddComponent<BoxCollider> ().isTrigger = true);
-		lane.transform.position = me.position;
+		GAS lane = Volume<GAS> ("Lane", me.position, 30);
 		lane.InPoint.position = me.position + new Vector3 (0, 0, 10);
 		lane.OutPoint.position = me.position + new Vector3 (0, 0, 30);
 		Engine.Run (2.1f);
 		Assert.True (Vector3.Distance (me.position, lane.InPoint.position) <= 1.01f);
-		Engine.Run (5f);
-		Assert.Equal (lane.OutPoint.position, race.Player.GetComponent<NavMeshAgent> ().destination);
+		Assert.False (race.Driver.enabled);
+		Engine.Run (3.5f);
+		Assert.True (Vector3.Distance (me.position, lane.InPoint.position) <= 1.01f, "held at the pump for 5 s");
+		Engine.Run (3f);
+		Assert.True (Vector3.Distance (me.position, lane.OutPoint.position) < 2f);
+		Assert.False (race.Player.GetComponent<NavMeshAgent> ().enabled);
+		Assert.True (race.Driver.enabled);
 	}
 
 	/// <summary>A trigger volume with a tag and a T on it, its fields filled, centred on the given point.</summary>
