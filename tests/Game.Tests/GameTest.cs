@@ -39,6 +39,8 @@ public abstract class GameTest : IDisposable
 	{
 		widget.SendMessage ("OnClick", SendMessageOptions.DontRequireReceiver);
 	}
+	/// <summary>A press or release as NGUI delivers it: the OnPress message.</summary>
+	protected static void Press (GameObject button, bool down) { button.SendMessage ("OnPress", down); }
 	/// <summary>A share leaves MyImage.png (a real PNG), one shot in the gallery's MyApp album and a copy of the image.</summary>
 	protected void AssertScreenshotSaved ()
 	{

@@ -38,10 +38,7 @@ public class RaceScene
 			car.AddComponent<Rigidbody> ().isKinematic = true;
 			car.AddComponent<AudioSource> ().enabled = false;
 			car.AddComponent<NavMeshAgent> ().enabled = false;
-			Transform bone = new GameObject ("Bone_Root").transform;
-			new GameObject ("Bone_Cap") { tag = car.tag }.transform.parent = bone;
-			bone.parent = car.transform;
-			bone.localPosition = Vector3.zero;
+			Child (Child (car, "Bone_Root", Vector3.zero).gameObject, "Bone_Cap", Vector3.zero).tag = car.tag;
 			Cars [n] = car;
 		}
 		for (int n = 0; n < 6; n++) {
@@ -61,12 +58,7 @@ public class RaceScene
 				b.gameObject.AddComponent<BulletGoForward> ();
 				Scene.Fill (b.GetComponent<BulletGoForward> ());
 			}
-			player.daodans = Pool ("Rocket", 4);
-			foreach (Transform r in player.daodans) {
-				r.tag = car.tag + "Rocket";
-				Scene.Fill (r.gameObject.AddComponent<RocketMoveForward> ());
-				r.gameObject.SetActive (false);
-			}
+			player.daodans = Rockets ("Rocket", car);
 			player.daodanBoom = Pool ("RocketBoom", 4);
 			player.jiqiangPoint = player.zhuanlunPoint = player.rayPoint = player.daodanPoint = Child (car, "Muzzle", new Vector3 (0, 0.5f, 2.5f));
 			player.youtongPoint = Child (car, "Hatch", new Vector3 (0, 0.5f, -3.5f));
@@ -148,13 +140,7 @@ public class RaceScene
 			b.gameObject.SetActive (false);
 		}
 		t.GetField ("bullet").SetValue (ai, bullets);
-		Transform[] rockets = Pool (car.name + "Rocket", 4);
-		foreach (Transform r in rockets) {
-			r.tag = car.tag + "Rocket";
-			Scene.Fill (r.gameObject.AddComponent<RocketMoveForward> ());
-			r.gameObject.SetActive (false);
-		}
-		t.GetField ("rocket").SetValue (ai, rockets);
+		t.GetField ("rocket").SetValue (ai, Rockets (car.name + "Rocket", car));
 		foreach (string gun in new[] { "JQ", "ZL", "R" }) t.GetField ("shotPoint" + gun).SetValue (ai, Child (car, "ShotPoint" + gun, new Vector3 (0, 0.5f, 2.5f)));
 		Transform hatch = Child (car, "ShotPointYT", new Vector3 (0, 0.5f, -3.5f));
 		hatch.localRotation = Quaternion.Euler (0, 180, 0);
@@ -195,6 +181,18 @@ public class RaceScene
 	static Transform[] Pool (string name, int n)
 	{
 		return Enumerable.Range (0, n).Select (i => new GameObject (name + i).transform).ToArray ();
+	}
+
+	/// <summary>A pool of four idle rockets tagged as the car's.</summary>
+	static Transform[] Rockets (string name, GameObject car)
+	{
+		Transform[] rockets = Pool (name, 4);
+		foreach (Transform r in rockets) {
+			r.tag = car.tag + "Rocket";
+			Scene.Fill (r.gameObject.AddComponent<RocketMoveForward> ());
+			r.gameObject.SetActive (false);
+		}
+		return rockets;
 	}
 
 	/// <summary>Stops the rivals and moves them out of the player's way and reach, side by side at x = 300.</summary>

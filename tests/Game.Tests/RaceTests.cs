@@ -43,8 +43,6 @@ public class RaceTests : GameTest
 		return race;
 	}
 
-	static void Press (GameObject button, bool down) { button.SendMessage ("OnPress", down); }
-
 	[Fact]
 	public void DriveWithKeysTiltAndButtonsBoostSpendsGasBrakeAndStop ()
 	{
@@ -170,9 +168,7 @@ public class RaceTests : GameTest
 		typeof (Global).GetField ("Nyt" + level).SetValue (null, 1);
 		RaceScene race = Race ();
 		race.Park ();
-		race.Driver.downButton.SendMessage ("OnDoubleClick");
-		Engine.Run (4f);
-		Assert.Equal (0, AndroidPlayer.carSpeed);
+		Stop (race);
 		Transform me = race.Player.transform, rival = race.Cars [4].transform;
 		rival.position = me.position + me.forward * (level == 1 || level == 5 ? 12 : -5);
 		int blood = Car4.blood;

@@ -29,8 +29,6 @@ public class TutorialTests : GameTest
 		Engine.Run (0.04f);
 	}
 
-	static void Press (GameObject button, bool down) { button.SendMessage ("OnPress", down); }
-
 	[Theory]
 	[InlineData (false)]
 	[InlineData (true)]
