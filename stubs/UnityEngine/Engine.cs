@@ -214,8 +214,6 @@ namespace UnityEngine
 			if (!more) { co.done = true; coroutines.Remove (co); return; }
 			object y = co.routine.Current;
 			co.frame = FrameCount;
-			co.waitFixed = y is WaitForFixedUpdate;
-			co.waitEndOfFrame = y is WaitForEndOfFrame;
 			co.until = y is WaitForSeconds ? Time.time + ((WaitForSeconds)y).seconds : 0;
 			co.waitFor = y;
 		}
@@ -377,7 +375,9 @@ namespace UnityEngine
 		internal IEnumerator routine;
 		internal string name;
 		internal object waitFor;
-		internal bool done, waitFixed, waitEndOfFrame;
+		internal bool done;
+		internal bool waitFixed { get { return waitFor is WaitForFixedUpdate; } }
+		internal bool waitEndOfFrame { get { return waitFor is WaitForEndOfFrame; } }
 		internal int frame;
 		internal float until;
 	}
