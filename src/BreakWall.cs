@@ -13,10 +13,10 @@ public class BreakWall : MonoBehaviour
 	public GameObject wall2;
 	public GameObject wall3;
 	public GameObject boomWall;
-	bool ifWall0;
-	bool ifWall1;
-	bool ifWall2;
-	bool ifWall3;
+	static bool ifWall0;
+	static bool ifWall1;
+	static bool ifWall2;
+	static bool ifWall3;
 	
 	public UILabel toBreakWall;
 

@@ -496,11 +496,11 @@ public class Car1 : MonoBehaviour
 	{
 		distance = Vector3.Distance (player.transform.position, this.transform.position);
 
-		if (ans_forward > 0)
+		if (ans_forward > 0 && blood >= 0)
 		{
 			nma.speed = 43;
 		}
-		else
+		else if (blood >= 0)
 		{
 			nma.speed = 36;
 		}

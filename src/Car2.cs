@@ -108,6 +108,7 @@ public class Car2 : MonoBehaviour
         {
             blood = 1000;
             Blood = 1000;
+            bloodBeShotted = 1000;
         }
         else
         {
@@ -511,11 +512,11 @@ public class Car2 : MonoBehaviour
     void PlayerDistance()
     { 
         distance = Vector3.Distance(player.transform.position, transform.position);
-        if (Global.IFTEST)
+        if (Global.IFTEST && blood >= 0)
         {
             nma.speed = AndroidPlayer.carSpeed + 2;
         }
-        else
+        else if (blood >= 0)
         {
             if (ans_forward > 0)
             {

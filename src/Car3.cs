@@ -87,6 +87,7 @@ public class Car3 : MonoBehaviour {
 				if (Global.IFTEST) {
 						blood = 1000;
 						Blood = 1000;
+						bloodBeShotted = 1000;
 				} else {
 						blood = 1500;
 						Blood = 1500;
@@ -411,9 +412,9 @@ public class Car3 : MonoBehaviour {
 		void PlayerDistance ()
 		{
 				distance = Vector3.Distance (player.transform.position, transform.position); 
-				if (Global.IFTEST) {
+				if (Global.IFTEST && blood >= 0) {
 						nma.speed = AndroidPlayer.carSpeed + 2;
-				} else {
+				} else if (blood >= 0) {
 						if (ans_forward > 0) {
 								nma.speed = 37;
 						} else {

@@ -509,11 +509,11 @@ public class Car4 : MonoBehaviour
 		distance = Vector3.Distance(player.transform.position, this.transform.position);
 
 
-		if (ans_forward > 0)
+		if (ans_forward > 0 && blood >= 0)
 		{
 			nma.speed = 40;
 		}
-		else
+		else if (blood >= 0)
 		{
 			nma.speed = 33;
 		}

@@ -560,11 +560,11 @@ public class Car5 : MonoBehaviour
     {
         distance = Vector3.Distance(player.transform.position, transform.position);//每0.5s更改一次距离
         //定时跟车辆距离
-        if (ans_forward > 0)
+        if (ans_forward > 0 && blood >= 0)
         {
             nma.speed = 34;
         }
-        else
+        else if (blood >= 0)
         {
             nma.speed = 28;
         }

@@ -647,16 +647,17 @@ public class Car0 : MonoBehaviour
     public static bool ifBehind = false;
     void PlayerDistance()
     {
-        // Sets the agent speed to 30 when the player is ahead and 25 otherwise, every half second.
+        // While the car has health, sets the agent speed to 30 when the player is ahead and 25
+        // otherwise, every half second; a wrecked car keeps slowing down.
         // It also swaps detail by distance: under JQ and ZL are hidden beyond 30, the low model is
         // shown beyond 50, and under R is hidden beyond 70.
         distance = Vector3.Distance(player.transform.position, this.transform.position);
 
-        if (ans_forward > 0)
+        if (ans_forward > 0 && blood >= 0)
         {
             nma.speed = 30;
         }
-        else
+        else if (blood >= 0)
         {
             nma.speed = 25;
         }

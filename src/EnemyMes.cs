@@ -324,7 +324,7 @@ public class EnemyMes : MonoBehaviour
     {
         if (Global.TAG == "Car0")
         {
-            if (Car1.blood < 0 && Car2.blood < 0 && Car3.blood < 0 && Car4.blood < 0 && Car5.blood < 0)
+            if (Car0.blood >= 0 && Car1.blood < 0 && Car2.blood < 0 && Car3.blood < 0 && Car4.blood < 0 && Car5.blood < 0)
             {
                 Global.IFSUCCEED = true;
                 EndLine.playerRankNum = 1;
@@ -334,7 +334,7 @@ public class EnemyMes : MonoBehaviour
         }
         else if (Global.TAG == "Car1")
         {
-            if (Car0.blood < 0 && Car2.blood < 0 && Car3.blood < 0 && Car4.blood < 0 && Car5.blood < 0)
+            if (Car1.blood >= 0 && Car0.blood < 0 && Car2.blood < 0 && Car3.blood < 0 && Car4.blood < 0 && Car5.blood < 0)
             {
                 Global.IFSUCCEED = true;
                 EndLine.playerRankNum = 1;
@@ -344,7 +344,7 @@ public class EnemyMes : MonoBehaviour
         }
         else if (Global.TAG == "Car2")
         {
-            if (Car1.blood < 0 && Car0.blood < 0 && Car3.blood < 0 && Car4.blood < 0 && Car5.blood < 0)
+            if (Car2.blood >= 0 && Car1.blood < 0 && Car0.blood < 0 && Car3.blood < 0 && Car4.blood < 0 && Car5.blood < 0)
             {
                 Global.IFSUCCEED = true;
                 EndLine.playerRankNum = 1;
@@ -354,7 +354,7 @@ public class EnemyMes : MonoBehaviour
         }
         else if (Global.TAG == "Car3")
         {
-            if (Car1.blood < 0 && Car2.blood < 0 && Car0.blood < 0 && Car4.blood < 0 && Car5.blood < 0)
+            if (Car3.blood >= 0 && Car1.blood < 0 && Car2.blood < 0 && Car0.blood < 0 && Car4.blood < 0 && Car5.blood < 0)
             {
                 Global.IFSUCCEED = true;
                 EndLine.playerRankNum = 1;
@@ -364,7 +364,7 @@ public class EnemyMes : MonoBehaviour
         }
         else if (Global.TAG == "Car4")
         {
-            if (Car1.blood < 0 && Car2.blood < 0 && Car3.blood < 0 && Car0.blood < 0 && Car5.blood < 0)
+            if (Car4.blood >= 0 && Car1.blood < 0 && Car2.blood < 0 && Car3.blood < 0 && Car0.blood < 0 && Car5.blood < 0)
             {
                 Global.IFSUCCEED = true;
                 EndLine.playerRankNum = 1;
@@ -374,7 +374,7 @@ public class EnemyMes : MonoBehaviour
         }
         else if (Global.TAG == "Car5")
         {
-            if (Car1.blood < 0 && Car2.blood < 0 && Car3.blood < 0 && Car4.blood < 0 && Car0.blood < 0)
+            if (Car5.blood >= 0 && Car1.blood < 0 && Car2.blood < 0 && Car3.blood < 0 && Car4.blood < 0 && Car0.blood < 0)
             {
                 Global.IFSUCCEED = true;
                 EndLine.playerRankNum = 1;

@@ -38,6 +38,7 @@ public class GAS : MonoBehaviour
         {
             player.GetComponent<NavMeshAgent>().enabled = false;
             player = null;
+            ifRepairOK = beginRepair = false;
         }
     }
 
@@ -54,7 +55,7 @@ public class GAS : MonoBehaviour
     {
         if (cd.tag == Global.TAG)
         {
-            player.GetComponent<AndroidPlayer>().enabled = true;
+            cd.GetComponent<AndroidPlayer>().enabled = true;
         }
     }
 

@@ -5,10 +5,10 @@ public class GasTrigger : MonoBehaviour {
 
     void OnTriggerEnter(Collider collider)
     {
-        repair.spriteName="N2+New";
-        ButtonRepariAndGas.buttonState = 1;
         if (collider.CompareTag(Global.TAG))
         {
+            repair.spriteName="N2+New";
+            ButtonRepariAndGas.buttonState = 1;
             repair.gameObject.SetActive(true);
         }
     }

@@ -171,7 +171,7 @@ public class HPShow : MonoBehaviour {
             StartCoroutine(CloseRightCorner());
             b = true;
         }
-        else
+        else if (num >= 0)
         {
             XX.gameObject.SetActive(false);
         }

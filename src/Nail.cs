@@ -52,7 +52,7 @@ public class Nail : MonoBehaviour {
 			{
 				nailAudio.Play();
 				nailAudio.transform.parent = null;
-				Destroy(nailAudio,5.0f);
+				Destroy(nailAudio.gameObject,5.0f);
 			}
 			MyOuch();
 			PlayerSpeedDownTimeAdd ();
@@ -63,7 +63,7 @@ public class Nail : MonoBehaviour {
 			{
 				nailAudio.Play();
 				nailAudio.transform.parent = null;
-				Destroy(nailAudio,5.0f);
+				Destroy(nailAudio.gameObject,5.0f);
 			}
 
 			Car1.timSpeedDown += 5;
@@ -74,7 +74,7 @@ public class Nail : MonoBehaviour {
 			{
 				nailAudio.Play();
 				nailAudio.transform.parent = null;
-				Destroy(nailAudio,5.0f);
+				Destroy(nailAudio.gameObject,5.0f);
 			}
 			Car2.timSpeedDown += 5;
 			Destroy(gameObject);
@@ -84,7 +84,7 @@ public class Nail : MonoBehaviour {
 			{
 				nailAudio.Play();
 				nailAudio.transform.parent = null;
-				Destroy(nailAudio,5.0f);
+				Destroy(nailAudio.gameObject,5.0f);
 			}
 			Car3.timSpeedDown += 5;
 			Destroy(gameObject);
@@ -94,7 +94,7 @@ public class Nail : MonoBehaviour {
 			{
 				nailAudio.Play();
 				nailAudio.transform.parent = null;
-				Destroy(nailAudio,5.0f);
+				Destroy(nailAudio.gameObject,5.0f);
 			}
 			Car4.timSpeedDown += 5;
 			Destroy(gameObject);
@@ -104,7 +104,7 @@ public class Nail : MonoBehaviour {
 			{
 				nailAudio.Play();
 				nailAudio.transform.parent = null;
-				Destroy(nailAudio,5.0f);
+				Destroy(nailAudio.gameObject,5.0f);
 			}
 			Car5.timSpeedDown += 5;
 			Destroy(gameObject);
@@ -114,7 +114,7 @@ public class Nail : MonoBehaviour {
 			{
 				nailAudio.Play();
 				nailAudio.transform.parent = null;
-				Destroy(nailAudio,5.0f);
+				Destroy(nailAudio.gameObject,5.0f);
 			}
 			Car0.timSpeedDown += 5;
 			Destroy(gameObject);

@@ -14,7 +14,7 @@ public class OutShotControl : MonoBehaviour {
 		{
 		transform.localScale=new Vector3(Mathf.Lerp(transform.localScale.x,1f,Time.deltaTime*2),
 		                                 Mathf.Lerp(transform.localScale.y,1f,Time.deltaTime*2),
-		                                 Time.deltaTime);
+		                                 Mathf.Lerp(transform.localScale.z,1f,Time.deltaTime*2));
 		}
 		transform.Rotate(Vector3.forward * Time.deltaTime * -30);
 	}

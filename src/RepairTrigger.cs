@@ -3,13 +3,13 @@ using UnityEngine;
 public class RepairTrigger : MonoBehaviour {
 	public UISprite repair;
 	void OnTriggerEnter(Collider collider){
-		if (gameObject.name == "repair") {
-				ButtonRepariAndGas.buttonState=2;
-		} else if (gameObject.name == "repair2") {
-				ButtonRepariAndGas.buttonState=3;
-		}
-		repair.spriteName = "Repair+";
 		if (collider.CompareTag (Global.TAG)) {
+				if (gameObject.name == "repair") {
+						ButtonRepariAndGas.buttonState=2;
+				} else if (gameObject.name == "repair2") {
+						ButtonRepariAndGas.buttonState=3;
+				}
+				repair.spriteName = "Repair+";
 				repair.gameObject.SetActive (true);
 		}
 	}

@@ -292,7 +292,7 @@ public class RocketMoveForward : MonoBehaviour
             transform.LookAt(myTarget.transform);
         }
         transform.position = Vector3.MoveTowards(transform.position, myTarget.transform.position, Time.deltaTime * 40);//火箭弹追踪
-        if (Vector3.Distance(this.transform.position, myTarget.transform.position) < 3.0f)//瞄准器和我的距离够近
+        if (gameObject.activeSelf && Vector3.Distance(this.transform.position, myTarget.transform.position) < 3.0f)//瞄准器和我的距离够近
         {
             if (!rockBoom.isPlaying)
             {

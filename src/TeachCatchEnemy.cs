@@ -19,7 +19,7 @@ public class TeachCatchEnemy : MonoBehaviour {
 		if (collider.tag == Global.TAG) {
 				if(!ifEnemy){
 					Time.timeScale = 0;
-					label.text = "前方出现敌人,你可以使用武器攻击他";
+					Global.SetTextChineseOrEnglish(label,"前方出现敌人,你可以使用武器攻击他","Enemy ahead, attack it with your weapons");
 					ifEnemy = true;
 					if(Global.CARNUMBER != 2){
 						car2.SetActive(true);

@@ -33,6 +33,7 @@ public class TeachSlowDown : MonoBehaviour {
 		if(collider.tag==Global.TAG&&!ifSlowDown)
 		{
 			Time.timeScale=0;
+			ifSlowDown=true;
 			Global.SetTextChineseOrEnglish(label,"您可以双击减速按钮使战车完全停下来","To stop your car by double click");
 			fingerSprite.gameObject.SetActive(true);
 			fingerSprite.fillAmount=1;

@@ -9,6 +9,6 @@ public class del_move : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		this.transform.Translate(Vector3.forward*-Time.time);
+		this.transform.Translate(Vector3.forward*-Time.deltaTime);
 	}
 }

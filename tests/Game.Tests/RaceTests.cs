@@ -147,8 +147,13 @@ public class RaceTests : GameTest
 		Engine.Run (1f);
 		Assert.Equal (blood - 500, Car4.blood);
 
+		Stop (race);
+		race.Cars [4].transform.position = race.Player.transform.position + race.Player.transform.forward * 23;
+		blood = Car4.blood;
 		Click (race.Driver.rocketButton1);
 		Assert.Equal (0, Global.Nr1);
+		Engine.Run (1f);
+		Assert.Equal (blood - 500, Car4.blood);
 		Click (race.Driver.rocketButton1);
 		Assert.True (race.Driver.Shop.activeSelf);
 		AssertNoErrors ();
@@ -362,6 +367,18 @@ public class RaceTests : GameTest
 		Assert.True (Vector3.Distance (me.position, lane.OutPoint.position) < 2f);
 		Assert.False (race.Player.GetComponent<NavMeshAgent> ().enabled);
 		Assert.True (race.Driver.enabled);
+
+		me.position = lane.transform.position;
+		lane.OutPoint.position = lane.transform.position + new Vector3 (0, 0, 12);
+		Engine.Run (2.1f);
+		Assert.True (Vector3.Distance (me.position, lane.InPoint.position) <= 1.01f, "a second visit stops at the pump too");
+		Engine.Run (6f);
+		Assert.True (Vector3.Distance (me.position, lane.OutPoint.position) < 2f);
+		Assert.False (race.Driver.enabled);
+		me.position = lane.transform.position + new Vector3 (0, 0, 50);
+		Engine.Run (0.1f);
+		Assert.True (race.Driver.enabled, "leaving the lane gives the driver control back");
+		AssertNoErrors ();
 	}
 
 	/// <summary>A trigger volume with a tag and a T on it, its fields filled, centred on the given point.</summary>
@@ -559,7 +576,7 @@ public class RaceTests : GameTest
 	[Fact]
 	public void DestroyedRivalsAreWreckedAndWinningByCombatEndsTheRace ()
 	{
-		RaceScene race = Race ();
+		RaceScene race = Race (2);
 		EnemyMes wrecks = race.Wrecks;
 		Car4.blood = -1;
 		Engine.Run (0.1f);
@@ -569,8 +586,10 @@ public class RaceTests : GameTest
 		Assert.Equal (Vector3.zero, race.Cars [4].transform.localScale);
 		Assert.False (EnemyMes.GAMEOVER);
 
-		Car0.blood = Car1.blood = Car2.blood = Car5.blood = -1;
-		Engine.Run (1.5f);
+		Car0.blood = Car1.blood = Car3.blood = Car5.blood = -1;
+		Engine.Run (1.2f);
+		Assert.All (new[] { 0, 1, 3, 5 }, n => Assert.Equal (0, race.Cars [n].GetComponent<NavMeshAgent> ().speed));
+		Engine.Run (0.3f);
 		Assert.True (EnemyMes.GAMEOVER);
 		Assert.True (Global.IFSUCCEED);
 		Assert.Equal (1, EndLine.playerRankNum);
