@@ -1238,7 +1238,7 @@ public class AndroidPlayer : MonoBehaviour
 		
 
 		//通用
-		if(Input.GetKey(KeyCode.Home))
+		if(Input.GetKeyDown(KeyCode.Home))
 		{
 			// Home, or Escape on Android, saves and hands over to the exit UI through HomeToEnd.
 			StartCoroutine(HomeToEnd());
@@ -5040,6 +5040,7 @@ public class AndroidPlayer : MonoBehaviour
 		ScreenShotTexture=new Texture2D(Screen.width,Screen.height,TextureFormat.RGB24,false);
 		ScreenShotTexture.ReadPixels(new Rect(0f,0f,(float)Screen.width,(float)Screen.height), 0, 0);
 		ScreenShotTexture.Apply();
+		Destroy(ScreenShotTexture);
 	}
 	/// <summary>
 	/// Captures the screen like ScreenShot, writes it as MyImage.png under
@@ -5052,6 +5053,7 @@ public class AndroidPlayer : MonoBehaviour
 		ScreenShotTexture.ReadPixels(new Rect(0f,0f,(float)Screen.width,(float)Screen.height), 0, 0);
 		ScreenShotTexture.Apply();
 		byte[] bytes=ScreenShotTexture.EncodeToPNG();
+		Destroy(ScreenShotTexture);
 		string path=Application.persistentDataPath+"/MyImage.png";
 		System.IO.File.WriteAllBytes(path,bytes);
 		StartCoroutine(ScreenshotManager.SaveExisting(path,true));

@@ -53,7 +53,7 @@ public class S0Login : MonoBehaviour {
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 	void Update () {
-		if (Input.GetKey (KeyCode.Home)) {
+		if (Input.GetKeyDown (KeyCode.Home)) {
 			StartCoroutine (HomeToEnd ());
 		}
 
@@ -80,7 +80,7 @@ public class S0Login : MonoBehaviour {
 		myLight.transform.Rotate (Vector3.forward * Time.deltaTime * 6);
 		EnglishOrNot ();
 
-		if (Input.GetKey (KeyCode.Escape)) {
+		if (Application.isEditor && Input.GetKey (KeyCode.Escape)) {
 			PlayerPrefs.DeleteAll ();
 			Debug.Log ("数据清空了");
         }
@@ -150,6 +150,8 @@ public class S0Login : MonoBehaviour {
 				Global.SHARECOUNT = PlayerPrefs.GetInt ("SHARECOUNT");
 			}
 			else {
+				Global.DAYNUMBER = DateTime.Now.Day;
+				PlayerPrefs.SetInt ("DAYNUMBER", Global.DAYNUMBER);
 				Global.SHARECOUNT = 10;
 			}
 

@@ -74,7 +74,7 @@ public class S0_2Temp : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (Input.GetKey (KeyCode.Home)) {
+		if (Input.GetKeyDown (KeyCode.Home)) {
 			StartCoroutine (HomeToEnd ());
 		}
 

@@ -22,7 +22,7 @@ public class S2_4Temp : MonoBehaviour {
 		StartCoroutine(Loading());
 	}
 	void Update(){
-		if (Input.GetKey (KeyCode.Home)) {
+		if (Input.GetKeyDown (KeyCode.Home)) {
 			StartCoroutine(HomeToEnd());
 		}
 		if (Application.platform == RuntimePlatform.Android) {//判定是否为安卓平台

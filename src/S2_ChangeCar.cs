@@ -116,7 +116,7 @@ public class S2_ChangeCar : MonoBehaviour{
 	
 	// Update is called once per frame
 	void Update () {
-		if (Input.GetKey (KeyCode.Home)) {
+		if (Input.GetKeyDown (KeyCode.Home)) {
 			StartCoroutine(HomeToEnd());
 		}
 		if (Application.platform == RuntimePlatform.Android) {//判定是否为安卓平台
@@ -402,6 +402,7 @@ public class S2_ChangeCar : MonoBehaviour{
         ScreenShotTexture = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, false);
         ScreenShotTexture.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
         ScreenShotTexture.Apply();
+        Destroy(ScreenShotTexture);
     }
 	
 	IEnumerator SaveAssetImage()
@@ -415,6 +416,7 @@ public class S2_ChangeCar : MonoBehaviour{
         ScreenShotTexture.Apply();
         
         byte[] bytes = ScreenShotTexture.EncodeToPNG();
+        Destroy(ScreenShotTexture);
 		
 		string destination = Application.persistentDataPath + "/MyImage.png";
 		

@@ -1,7 +1,7 @@
 /*
  * Shows a frame rate averaged over f_UpdateInterval seconds, two AndroidPlayer values and the text
  * a web request returned. Update counts frames and recomputes the rate once per interval.
- * Releasing F8 starts SQL, which stores the request in www, and OnGUI reads it on each GUI pass.
+ * Releasing F8 starts SQL, which stores the request in www, and OnGUI shows its text once it is done.
  */
 using UnityEngine;
 using System.Collections;
@@ -27,7 +27,7 @@ public class ShowFPS : MonoBehaviour
 	{
 	    GUI.Label(new Rect(Screen.width-150, 50, 200, 200), "FPS:" + f_Fps.ToString("f2") + "\n雷区：" + AndroidPlayer.roadTrigger + "\n飞机区域：" + AndroidPlayer.areaTrigger);
 	    GUI.color = Color.red;
-		if (www != null && www.text != null)
+		if (www != null && www.isDone && www.text != null)
 		{
 			GUILayout.Label(string.Empty + www.text); //打印下从服务器获取的信息内容。
 		}

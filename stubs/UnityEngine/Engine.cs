@@ -277,7 +277,8 @@ namespace UnityEngine
 			Version++;
 			GameObject go = obj as GameObject;
 			if (go == null) {
-				Component c = (Component)obj;
+				Component c = obj as Component;
+				if (c == null) { obj.destroyed = true; return; }
 				if (c is MonoBehaviour) Forget ((MonoBehaviour)c);
 				c.destroyed = true;
 				c.gameObject.components.Remove (c);

@@ -136,6 +136,7 @@ namespace UnityEngine
 			}
 		}
 		public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
+		public static bool isEditor { get { return false; } }
 		public static int loadedLevel { get; private set; }
 		public static string loadedLevelName { get; private set; } = "";
 		/// <summary>The build's scene list: one scene name a line, in build order (Scenes.txt beside the game).</summary>

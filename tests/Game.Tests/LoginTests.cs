@@ -89,6 +89,10 @@ public class LoginTests : GameTest
 		Click (login.pause);
 		Assert.True (login.gameOption.gameObject.activeSelf);
 		Assert.True (login.GetComponent<APaymentHelperDemo> ().enabled);
+
+		Input.SetKey (KeyCode.Escape, true);
+		Frames (2);
+		Assert.Equal (1300, PlayerPrefs.GetInt ("MARK"));
 	}
 
 	[Fact]
@@ -154,11 +158,11 @@ public class LoginTests : GameTest
 	{
 		Global.MARK = 1234;
 		Global.NAME = "Ryan";
-		Scene.Make<S2_4Temp> ("Loading");
+		Scene.Make<S0_2Temp> ("Loading");
 		Input.SetKey (KeyCode.Home, true);
-		Frames (1);
+		Frames (5);
 		Assert.Equal (1234, PlayerPrefs.GetInt ("MARK"));
-		Assert.True (APaymentHelperDemo.ExitDialogs >= 1);
+		Assert.Equal (1, APaymentHelperDemo.ExitDialogs);
 	}
 
 	[Fact]
