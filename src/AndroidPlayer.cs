@@ -615,7 +615,7 @@ public class AndroidPlayer : MonoBehaviour
 		perfectGold=0;
 		
 		//加载武器offset
-		switch((int)Global.JQSTATE)
+		switch(Global.JQSTATE)
 		{
 		// Restores each slot's saved level by calling the handler that a tap on that level's
 		// button runs, so the slot icon, the Global state and the visible model agree. Level 1 and
@@ -635,7 +635,7 @@ public class AndroidPlayer : MonoBehaviour
 		default:
 			break;
 		}
-		switch((int)Global.ZLSTATE)
+		switch(Global.ZLSTATE)
 		{
 		case 2:
 			ZhuanlunButton2(zhuanlunButton2);
@@ -652,7 +652,7 @@ public class AndroidPlayer : MonoBehaviour
 		default:
 			break;
 		}
-		switch((int)Global.RSTATE)
+		switch(Global.RSTATE)
 		{
 		case 2:
 			RocketButton2(rocketButton2);
@@ -669,7 +669,7 @@ public class AndroidPlayer : MonoBehaviour
 		default:
 		break;
 		}
-		switch((int)Global.YTSTATE)
+		switch(Global.YTSTATE)
 		{
 		case 2:
 			YoutongButton2(youtongButton2);
@@ -5038,7 +5038,7 @@ public class AndroidPlayer : MonoBehaviour
 	{
 		yield return new WaitForEndOfFrame();
 		ScreenShotTexture=new Texture2D(Screen.width,Screen.height,TextureFormat.RGB24,false);
-		ScreenShotTexture.ReadPixels(new Rect(0f,0f,(float)Screen.width,(float)Screen.height), 0, 0);
+		ScreenShotTexture.ReadPixels(new Rect(0f,0f,Screen.width,Screen.height), 0, 0);
 		ScreenShotTexture.Apply();
 		Destroy(ScreenShotTexture);
 	}
@@ -5050,7 +5050,7 @@ public class AndroidPlayer : MonoBehaviour
 	{
 		yield return new WaitForEndOfFrame();
 		ScreenShotTexture=new Texture2D(Screen.width,Screen.height,TextureFormat.RGB24,false);
-		ScreenShotTexture.ReadPixels(new Rect(0f,0f,(float)Screen.width,(float)Screen.height), 0, 0);
+		ScreenShotTexture.ReadPixels(new Rect(0f,0f,Screen.width,Screen.height), 0, 0);
 		ScreenShotTexture.Apply();
 		byte[] bytes=ScreenShotTexture.EncodeToPNG();
 		Destroy(ScreenShotTexture);

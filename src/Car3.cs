@@ -177,7 +177,7 @@ public class Car3 : MonoBehaviour {
 
 				if (Global.TAG == tag) {
 						if (AndroidPlayer.daodanTarget) {
-								ShotTarget = (GameObject)AndroidPlayer.daodanTarget;
+								ShotTarget = AndroidPlayer.daodanTarget;
 						}
 				}
 		

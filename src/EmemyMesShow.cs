@@ -197,27 +197,27 @@ public class EmemyMesShow : MonoBehaviour {
 
 		switch (carnumber) {
 		case 0:
-			playerBlood.fillAmount=(float)Car0.blood/(float)Bd0;
+			playerBlood.fillAmount=(float)Car0.blood/Bd0;
 			myblood.text=""+Car0.blood;
 			break;
 		case 1:
-			playerBlood.fillAmount=(float)Car1.blood/(float)Bd1;
+			playerBlood.fillAmount=(float)Car1.blood/Bd1;
 			myblood.text=""+Car1.blood;
 			break;
 		case 2:
-			playerBlood.fillAmount=(float)Car2.blood/(float)Bd2;
+			playerBlood.fillAmount=(float)Car2.blood/Bd2;
 			myblood.text=""+Car2.blood;
 			break;
 		case 3:
-			playerBlood.fillAmount=(float)Car3.blood/(float)Bd3;
+			playerBlood.fillAmount=(float)Car3.blood/Bd3;
 			myblood.text=""+Car3.blood;
 			break;
 		case 4:
-			playerBlood.fillAmount=(float)Car4.blood/(float)Bd4;
+			playerBlood.fillAmount=(float)Car4.blood/Bd4;
 			myblood.text=""+Car4.blood;
 			break;
 		case 5:
-			playerBlood.fillAmount=(float)Car5.blood/(float)Bd5;
+			playerBlood.fillAmount=(float)Car5.blood/Bd5;
 			myblood.text=""+Car5.blood;
 			break;
 		default:

@@ -415,12 +415,12 @@ public class Global : MonoBehaviour {
         width = Screen.width;
         height = Screen.height;
         whratio = width / height;
-        if (whratio < 1.3333334f)
+        if (whratio < 4f / 3f)
         {
             Debug.Log("小");
             g.transform.localScale = new Vector3(vec, vec, vec);
         }
-        else if (whratio > 1.3333334f)
+        else if (whratio > 4f / 3f)
         {
             g.transform.localScale = new Vector3(vec, vec, vec);
         }
@@ -463,27 +463,27 @@ public class Global : MonoBehaviour {
     {
         if (Global.EXP < 1000)
         {
-            Global.EXPLEVEL = (int)Global.EXP / 100;
+            Global.EXPLEVEL = Global.EXP / 100;
         }
         else if (Global.EXP < 3000)
         {
-            EXPLEVEL = (int)((Global.EXP - 1000) / 200) + 10;
+            EXPLEVEL = (Global.EXP - 1000) / 200 + 10;
         }
         else if (Global.EXP < 7000)
         {
-            EXPLEVEL = (int)((Global.EXP - 3000) / 400) + 20;
+            EXPLEVEL = (Global.EXP - 3000) / 400 + 20;
         }
         else if (Global.EXP < 15000)
         {
-            EXPLEVEL = (int)((Global.EXP - 7000) / 800) + 30;
+            EXPLEVEL = (Global.EXP - 7000) / 800 + 30;
         }
         else if (Global.EXP < 31000)
         {
-            EXPLEVEL = (int)((Global.EXP - 15000) / 1600) + 40;
+            EXPLEVEL = (Global.EXP - 15000) / 1600 + 40;
         }
         else if (Global.EXP < 63000)
         {
-            EXPLEVEL = (int)((Global.EXP - 31000) / 3200) + 50;
+            EXPLEVEL = (Global.EXP - 31000) / 3200 + 50;
         }
         else EXPLEVEL = 60;
     }

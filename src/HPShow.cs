@@ -92,7 +92,7 @@ public class HPShow : MonoBehaviour {
                     if (Global.TAG != "Car0")
                     {
                         head.spriteName = "CAR0";
-                        green.fillAmount = (float)Car0.blood / (float)Bd0;
+                        green.fillAmount = (float)Car0.blood / Bd0;
                         blood.text = "" + Car0.blood + " / " + Bd0;
                         SetXX(Car0.blood, ref ifCar0Die);
                     }
@@ -101,7 +101,7 @@ public class HPShow : MonoBehaviour {
                     if (Global.TAG != "Car1")
                     {
                         head.spriteName = "CAR1";
-                        green.fillAmount = (float)Car1.blood / (float)Bd1;
+                        green.fillAmount = (float)Car1.blood / Bd1;
                         blood.text = "" + Car1.blood + " / " + Bd1;
                         SetXX(Car1.blood, ref ifCar1Die);
                     }
@@ -110,7 +110,7 @@ public class HPShow : MonoBehaviour {
                     if (Global.TAG != "Car2")
                     {
                         head.spriteName = "CAR2";
-                        green.fillAmount = (float)Car2.blood / (float)Bd2;
+                        green.fillAmount = (float)Car2.blood / Bd2;
                         blood.text = "" + Car2.blood + " / " + Bd2;
                         SetXX(Car2.blood, ref ifCar2Die);
                     }
@@ -119,7 +119,7 @@ public class HPShow : MonoBehaviour {
                     if (Global.TAG != "Car3")
                     {
                         head.spriteName = "CAR3";
-                        green.fillAmount = (float)Car3.blood / (float)Bd3;
+                        green.fillAmount = (float)Car3.blood / Bd3;
                         blood.text = "" + Car3.blood + " / " + Bd3;
                         SetXX(Car3.blood, ref ifCar3Die);
                     }
@@ -128,7 +128,7 @@ public class HPShow : MonoBehaviour {
                     if (Global.TAG != "Car4")
                     {
                         head.spriteName = "CAR4";
-                        green.fillAmount = (float)Car4.blood / (float)Bd4;
+                        green.fillAmount = (float)Car4.blood / Bd4;
                         blood.text = "" + Car4.blood + " / " + Bd4;
                         SetXX(Car4.blood, ref ifCar4Die);
                     }
@@ -138,7 +138,7 @@ public class HPShow : MonoBehaviour {
                     {
                         Debug.Log("car5blood : " + Car5.blood);
                         head.spriteName = "CAR5";
-                        green.fillAmount = (float)Car5.blood / (float)Bd5;
+                        green.fillAmount = (float)Car5.blood / Bd5;
                         blood.text = "" + Car5.blood + " / " + Bd5;
                         SetXX(Car5.blood, ref ifCar5Die);
                     }

@@ -10,7 +10,7 @@ public class OutShotControl : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(transform.localScale!=new Vector3(1,1,1))
+		if(transform.localScale!=Vector3.one)
 		{
 		transform.localScale=new Vector3(Mathf.Lerp(transform.localScale.x,1f,Time.deltaTime*2),
 		                                 Mathf.Lerp(transform.localScale.y,1f,Time.deltaTime*2),

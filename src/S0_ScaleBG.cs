@@ -11,8 +11,8 @@ public class S0_ScaleBG : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		width = (int)((cubeRT.position.x - cubeLT.position.x));
-		height = (int)((cubeRT.position.y-cubeRB.position .y));
+		width = (int)(cubeRT.position.x - cubeLT.position.x);
+		height = (int)(cubeRT.position.y-cubeRB.position .y);
 		this.transform.localScale = new Vector2 (width / 150, width / 150);
 		if (bg.height >= height) {
 			this.transform.localScale = new Vector2 (width / 600, width / 600);
@@ -24,8 +24,8 @@ public class S0_ScaleBG : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		width = (int)((cubeRT.position.x - cubeLT.position.x));
-		height = (int)((cubeRT.position.y-cubeRB.position .y));
+		width = (int)(cubeRT.position.x - cubeLT.position.x);
+		height = (int)(cubeRT.position.y-cubeRB.position .y);
 		this.transform.localScale = new Vector2 (width / 150, width / 150);
 		if (bg.height >= height) {
 			this.transform.localScale = new Vector2 (width / 600, width / 600);

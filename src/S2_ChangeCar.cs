@@ -384,7 +384,7 @@ public class S2_ChangeCar : MonoBehaviour{
 		Application.LoadLevelAsync (1);
 	}
 	void ShotAndShare(GameObject g){
-		if(Global.IFTEST && Teach.pointState == 17){
+		if(Global.IFTEST && Teach.pointState == Teach.POINT_END){
 				Teach.pointState = 1;
 		}
 		

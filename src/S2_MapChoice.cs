@@ -126,7 +126,7 @@ public class S2_MapChoice : MonoBehaviour {
 	void MapChoice (GameObject g)
 	{
 		if (!ifShow) {
-			map.transform.localEulerAngles = new Vector3 (0, 0, 0);
+			map.transform.localEulerAngles = Vector3.zero;
 			ifShow = true;
 		}
 		else {

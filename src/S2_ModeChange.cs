@@ -32,7 +32,7 @@ public class S2_ModeChange : MonoBehaviour {
 
 	void OnClick () {
 		if (ifShow) {
-			mapShow.transform.localEulerAngles = new Vector3(0, 0, 0);
+			mapShow.transform.localEulerAngles = Vector3.zero;
 			ifShow = false;
 
 			lt.transform.Rotate(Vector3.up * 90);

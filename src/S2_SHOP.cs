@@ -314,7 +314,7 @@ public class S2_SHOP : MonoBehaviour
         Global.WriteData();
         if (Global.IFTEST && Teach.pointState == 13)
         {
-            Teach.pointState = 2;
+            Teach.pointState = Teach.POINT_LOCALTION2;
         }
         else { }
 
@@ -921,26 +921,26 @@ public class S2_SHOP : MonoBehaviour
 
     IEnumerator ShowNum()
     {
-        jq1.fillAmount = (float)Global.Njq1 / (float)Global.NJQ1;
-        jq2.fillAmount = (float)Global.Njq2 / (float)Global.NJQ2;
-        jq3.fillAmount = (float)Global.Njq3 / (float)Global.NJQ3;
-        jq4.fillAmount = (float)Global.Njq4 / (float)Global.NJQ4;
-        jq5.fillAmount = (float)Global.Njq5 / (float)Global.NJQ5;
-        zl1.fillAmount = (float)Global.Nzl1 / (float)Global.NZL1;
-        zl2.fillAmount = (float)Global.Nzl2 / (float)Global.NZL2;
-        zl3.fillAmount = (float)Global.Nzl3 / (float)Global.NZL3;
-        zl4.fillAmount = (float)Global.Nzl4 / (float)Global.NZL4;
-        zl5.fillAmount = (float)Global.Nzl5 / (float)Global.NZL5;
-        r1.fillAmount = (float)Global.Nr1 / (float)Global.NR1;
-        r2.fillAmount = (float)Global.Nr2 / (float)Global.NR2;
-        r3.fillAmount = (float)Global.Nr3 / (float)Global.NR3;
-        r4.fillAmount = (float)Global.Nr4 / (float)Global.NR4;
-        r5.fillAmount = (float)Global.Nr5 / (float)Global.NR5;
-        yt1.fillAmount = (float)Global.Nyt1 / (float)Global.NYT1;
-        yt2.fillAmount = (float)Global.Nyt2 / (float)Global.NYT2;
-        yt3.fillAmount = (float)Global.Nyt3 / (float)Global.NYT3;
-        yt4.fillAmount = (float)Global.Nyt4 / (float)Global.NYT4;
-        yt5.fillAmount = (float)Global.Nyt5 / (float)Global.NYT5;
+        jq1.fillAmount = (float)Global.Njq1 / Global.NJQ1;
+        jq2.fillAmount = (float)Global.Njq2 / Global.NJQ2;
+        jq3.fillAmount = (float)Global.Njq3 / Global.NJQ3;
+        jq4.fillAmount = (float)Global.Njq4 / Global.NJQ4;
+        jq5.fillAmount = (float)Global.Njq5 / Global.NJQ5;
+        zl1.fillAmount = (float)Global.Nzl1 / Global.NZL1;
+        zl2.fillAmount = (float)Global.Nzl2 / Global.NZL2;
+        zl3.fillAmount = (float)Global.Nzl3 / Global.NZL3;
+        zl4.fillAmount = (float)Global.Nzl4 / Global.NZL4;
+        zl5.fillAmount = (float)Global.Nzl5 / Global.NZL5;
+        r1.fillAmount = (float)Global.Nr1 / Global.NR1;
+        r2.fillAmount = (float)Global.Nr2 / Global.NR2;
+        r3.fillAmount = (float)Global.Nr3 / Global.NR3;
+        r4.fillAmount = (float)Global.Nr4 / Global.NR4;
+        r5.fillAmount = (float)Global.Nr5 / Global.NR5;
+        yt1.fillAmount = (float)Global.Nyt1 / Global.NYT1;
+        yt2.fillAmount = (float)Global.Nyt2 / Global.NYT2;
+        yt3.fillAmount = (float)Global.Nyt3 / Global.NYT3;
+        yt4.fillAmount = (float)Global.Nyt4 / Global.NYT4;
+        yt5.fillAmount = (float)Global.Nyt5 / Global.NYT5;
 
 
 

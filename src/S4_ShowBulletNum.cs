@@ -78,46 +78,46 @@ public class S4_ShowBulletNum : MonoBehaviour {
         /*子弹数量*/
         if (Global.JQSTATE == 1) {
             // STATE 1 is the identity order: sprite n shows entry n.
-            jq1.fillAmount = (float)(Global.Njq1 / (float)(Global.NJQ1));
-            jq2.fillAmount = (float)(Global.Njq2 / (float)(Global.NJQ2));
-            jq3.fillAmount = (float)(Global.Njq3 / (float)(Global.NJQ3));
-            jq4.fillAmount = (float)(Global.Njq4 / (float)(Global.NJQ4));
-            jq5.fillAmount = (float)(Global.Njq5 / (float)(Global.NJQ5));
+            jq1.fillAmount = Global.Njq1 / (float)Global.NJQ1;
+            jq2.fillAmount = Global.Njq2 / (float)Global.NJQ2;
+            jq3.fillAmount = Global.Njq3 / (float)Global.NJQ3;
+            jq4.fillAmount = Global.Njq4 / (float)Global.NJQ4;
+            jq5.fillAmount = Global.Njq5 / (float)Global.NJQ5;
         }
         else if (Global.JQSTATE == 2) {
             // STATE 2 swaps the first two entries: jq1 shows entry 2 and jq2 shows entry 1, while
             // sprites 3 to 5 are unchanged.
-            jq1.fillAmount = (float)(Global.Njq2 / (float)(Global.NJQ2));
-            jq2.fillAmount = (float)(Global.Njq1 / (float)(Global.NJQ1));
-            jq3.fillAmount = (float)(Global.Njq3 / (float)(Global.NJQ3));
-            jq4.fillAmount = (float)(Global.Njq4 / (float)(Global.NJQ4));
-            jq5.fillAmount = (float)(Global.Njq5 / (float)(Global.NJQ5));
+            jq1.fillAmount = Global.Njq2 / (float)Global.NJQ2;
+            jq2.fillAmount = Global.Njq1 / (float)Global.NJQ1;
+            jq3.fillAmount = Global.Njq3 / (float)Global.NJQ3;
+            jq4.fillAmount = Global.Njq4 / (float)Global.NJQ4;
+            jq5.fillAmount = Global.Njq5 / (float)Global.NJQ5;
         }
         else if (Global.JQSTATE == 3) {
             // Example for STATE 3: with Njq3 = 12 and NJQ3 = 40, jq1 fills to 0.3, and jq3 takes
             // entry 1's ratio.
-            jq1.fillAmount = (float)(Global.Njq3 / (float)(Global.NJQ3));
-            jq2.fillAmount = (float)(Global.Njq2 / (float)(Global.NJQ2));
-            jq3.fillAmount = (float)(Global.Njq1 / (float)(Global.NJQ1));
-            jq4.fillAmount = (float)(Global.Njq4 / (float)(Global.NJQ4));
-            jq5.fillAmount = (float)(Global.Njq5 / (float)(Global.NJQ5));
+            jq1.fillAmount = Global.Njq3 / (float)Global.NJQ3;
+            jq2.fillAmount = Global.Njq2 / (float)Global.NJQ2;
+            jq3.fillAmount = Global.Njq1 / (float)Global.NJQ1;
+            jq4.fillAmount = Global.Njq4 / (float)Global.NJQ4;
+            jq5.fillAmount = Global.Njq5 / (float)Global.NJQ5;
         }
         else if (Global.JQSTATE == 4) {
             // STATE 4 exchanges entries 1 and 4 only.
-            jq1.fillAmount = (float)(Global.Njq4 / (float)(Global.NJQ4));
-            jq2.fillAmount = (float)(Global.Njq2 / (float)(Global.NJQ2));
-            jq3.fillAmount = (float)(Global.Njq3 / (float)(Global.NJQ3));
-            jq4.fillAmount = (float)(Global.Njq1 / (float)(Global.NJQ1));
-            jq5.fillAmount = (float)(Global.Njq5 / (float)(Global.NJQ5));
+            jq1.fillAmount = Global.Njq4 / (float)Global.NJQ4;
+            jq2.fillAmount = Global.Njq2 / (float)Global.NJQ2;
+            jq3.fillAmount = Global.Njq3 / (float)Global.NJQ3;
+            jq4.fillAmount = Global.Njq1 / (float)Global.NJQ1;
+            jq5.fillAmount = Global.Njq5 / (float)Global.NJQ5;
         }
         else if (Global.JQSTATE == 5) {
             // STATE 5 exchanges entries 1 and 5. Across all five states, entries 2 to 4 move only
             // when they are the chosen entry.
-            jq1.fillAmount = (float)(Global.Njq5 / (float)(Global.NJQ5));
-            jq2.fillAmount = (float)(Global.Njq2 / (float)(Global.NJQ2));
-            jq3.fillAmount = (float)(Global.Njq3 / (float)(Global.NJQ3));
-            jq4.fillAmount = (float)(Global.Njq4 / (float)(Global.NJQ4));
-            jq5.fillAmount = (float)(Global.Njq1 / (float)(Global.NJQ1));
+            jq1.fillAmount = Global.Njq5 / (float)Global.NJQ5;
+            jq2.fillAmount = Global.Njq2 / (float)Global.NJQ2;
+            jq3.fillAmount = Global.Njq3 / (float)Global.NJQ3;
+            jq4.fillAmount = Global.Njq4 / (float)Global.NJQ4;
+            jq5.fillAmount = Global.Njq1 / (float)Global.NJQ1;
         }
 
 
@@ -125,115 +125,115 @@ public class S4_ShowBulletNum : MonoBehaviour {
         // The zl group repeats the same swap, keyed by Global.ZLSTATE and independent of the jq
         // choice.
         if (Global.ZLSTATE == 1) {
-            zl1.fillAmount = (float)(Global.Nzl1 / (float)(Global.NZL1));
-            zl2.fillAmount = (float)(Global.Nzl2 / (float)(Global.NZL2));
-            zl3.fillAmount = (float)(Global.Nzl3 / (float)(Global.NZL3));
-            zl4.fillAmount = (float)(Global.Nzl4 / (float)(Global.NZL4));
-            zl5.fillAmount = (float)(Global.Nzl5 / (float)(Global.NZL5));
+            zl1.fillAmount = Global.Nzl1 / (float)Global.NZL1;
+            zl2.fillAmount = Global.Nzl2 / (float)Global.NZL2;
+            zl3.fillAmount = Global.Nzl3 / (float)Global.NZL3;
+            zl4.fillAmount = Global.Nzl4 / (float)Global.NZL4;
+            zl5.fillAmount = Global.Nzl5 / (float)Global.NZL5;
         }
         else if (Global.ZLSTATE == 2) {
-            zl1.fillAmount = (float)(Global.Nzl2 / (float)(Global.NZL2));
-            zl2.fillAmount = (float)(Global.Nzl1 / (float)(Global.NZL1));
-            zl3.fillAmount = (float)(Global.Nzl3 / (float)(Global.NZL3));
-            zl4.fillAmount = (float)(Global.Nzl4 / (float)(Global.NZL4));
-            zl5.fillAmount = (float)(Global.Nzl5 / (float)(Global.NZL5));
+            zl1.fillAmount = Global.Nzl2 / (float)Global.NZL2;
+            zl2.fillAmount = Global.Nzl1 / (float)Global.NZL1;
+            zl3.fillAmount = Global.Nzl3 / (float)Global.NZL3;
+            zl4.fillAmount = Global.Nzl4 / (float)Global.NZL4;
+            zl5.fillAmount = Global.Nzl5 / (float)Global.NZL5;
         }
         else if (Global.ZLSTATE == 3) {
-            zl1.fillAmount = (float)(Global.Nzl3 / (float)(Global.NZL3));
-            zl2.fillAmount = (float)(Global.Nzl2 / (float)(Global.NZL2));
-            zl3.fillAmount = (float)(Global.Nzl1 / (float)(Global.NZL1));
-            zl4.fillAmount = (float)(Global.Nzl4 / (float)(Global.NZL4));
-            zl5.fillAmount = (float)(Global.Nzl5 / (float)(Global.NZL5));
+            zl1.fillAmount = Global.Nzl3 / (float)Global.NZL3;
+            zl2.fillAmount = Global.Nzl2 / (float)Global.NZL2;
+            zl3.fillAmount = Global.Nzl1 / (float)Global.NZL1;
+            zl4.fillAmount = Global.Nzl4 / (float)Global.NZL4;
+            zl5.fillAmount = Global.Nzl5 / (float)Global.NZL5;
         }
         else if (Global.ZLSTATE == 4) {
-            zl1.fillAmount = (float)(Global.Nzl4 / (float)(Global.NZL4));
-            zl2.fillAmount = (float)(Global.Nzl2 / (float)(Global.NZL2));
-            zl3.fillAmount = (float)(Global.Nzl3 / (float)(Global.NZL3));
-            zl4.fillAmount = (float)(Global.Nzl1 / (float)(Global.NZL1));
-            zl5.fillAmount = (float)(Global.Nzl5 / (float)(Global.NZL5));
+            zl1.fillAmount = Global.Nzl4 / (float)Global.NZL4;
+            zl2.fillAmount = Global.Nzl2 / (float)Global.NZL2;
+            zl3.fillAmount = Global.Nzl3 / (float)Global.NZL3;
+            zl4.fillAmount = Global.Nzl1 / (float)Global.NZL1;
+            zl5.fillAmount = Global.Nzl5 / (float)Global.NZL5;
         }
         else if (Global.ZLSTATE == 5) {
-            zl1.fillAmount = (float)(Global.Nzl5 / (float)(Global.NZL5));
-            zl2.fillAmount = (float)(Global.Nzl2 / (float)(Global.NZL2));
-            zl3.fillAmount = (float)(Global.Nzl3 / (float)(Global.NZL3));
-            zl4.fillAmount = (float)(Global.Nzl4 / (float)(Global.NZL4));
-            zl5.fillAmount = (float)(Global.Nzl1 / (float)(Global.NZL1));
+            zl1.fillAmount = Global.Nzl5 / (float)Global.NZL5;
+            zl2.fillAmount = Global.Nzl2 / (float)Global.NZL2;
+            zl3.fillAmount = Global.Nzl3 / (float)Global.NZL3;
+            zl4.fillAmount = Global.Nzl4 / (float)Global.NZL4;
+            zl5.fillAmount = Global.Nzl1 / (float)Global.NZL1;
         }
 
 
         // The r group follows the same pattern, keyed by Global.RSTATE.
         if (Global.RSTATE == 1) {
-            r1.fillAmount = (float)(Global.Nr1 / (float)(Global.NR1));
-            r2.fillAmount = (float)(Global.Nr2 / (float)(Global.NR2));
-            r3.fillAmount = (float)(Global.Nr3 / (float)(Global.NR3));
-            r4.fillAmount = (float)(Global.Nr4 / (float)(Global.NR4));
-            r5.fillAmount = (float)(Global.Nr5 / (float)(Global.NR5));
+            r1.fillAmount = Global.Nr1 / (float)Global.NR1;
+            r2.fillAmount = Global.Nr2 / (float)Global.NR2;
+            r3.fillAmount = Global.Nr3 / (float)Global.NR3;
+            r4.fillAmount = Global.Nr4 / (float)Global.NR4;
+            r5.fillAmount = Global.Nr5 / (float)Global.NR5;
         }
         else if (Global.RSTATE == 2) {
-            r1.fillAmount = (float)(Global.Nr2 / (float)(Global.NR2));
-            r2.fillAmount = (float)(Global.Nr1 / (float)(Global.NR1));
-            r3.fillAmount = (float)(Global.Nr3 / (float)(Global.NR3));
-            r4.fillAmount = (float)(Global.Nr4 / (float)(Global.NR4));
-            r5.fillAmount = (float)(Global.Nr5 / (float)(Global.NR5));
+            r1.fillAmount = Global.Nr2 / (float)Global.NR2;
+            r2.fillAmount = Global.Nr1 / (float)Global.NR1;
+            r3.fillAmount = Global.Nr3 / (float)Global.NR3;
+            r4.fillAmount = Global.Nr4 / (float)Global.NR4;
+            r5.fillAmount = Global.Nr5 / (float)Global.NR5;
         }
         else if (Global.RSTATE == 3) {
-            r1.fillAmount = (float)(Global.Nr3 / (float)(Global.NR3));
-            r2.fillAmount = (float)(Global.Nr2 / (float)(Global.NR2));
-            r3.fillAmount = (float)(Global.Nr1 / (float)(Global.NR1));
-            r4.fillAmount = (float)(Global.Nr4 / (float)(Global.NR4));
-            r5.fillAmount = (float)(Global.Nr5 / (float)(Global.NR5));
+            r1.fillAmount = Global.Nr3 / (float)Global.NR3;
+            r2.fillAmount = Global.Nr2 / (float)Global.NR2;
+            r3.fillAmount = Global.Nr1 / (float)Global.NR1;
+            r4.fillAmount = Global.Nr4 / (float)Global.NR4;
+            r5.fillAmount = Global.Nr5 / (float)Global.NR5;
         }
         else if (Global.RSTATE == 4) {
-            r1.fillAmount = (float)(Global.Nr4 / (float)(Global.NR4));
-            r2.fillAmount = (float)(Global.Nr2 / (float)(Global.NR2));
-            r3.fillAmount = (float)(Global.Nr3 / (float)(Global.NR3));
-            r4.fillAmount = (float)(Global.Nr1 / (float)(Global.NR1));
-            r5.fillAmount = (float)(Global.Nr5 / (float)(Global.NR5));
+            r1.fillAmount = Global.Nr4 / (float)Global.NR4;
+            r2.fillAmount = Global.Nr2 / (float)Global.NR2;
+            r3.fillAmount = Global.Nr3 / (float)Global.NR3;
+            r4.fillAmount = Global.Nr1 / (float)Global.NR1;
+            r5.fillAmount = Global.Nr5 / (float)Global.NR5;
         }
         else if (Global.RSTATE == 5) {
-            r1.fillAmount = (float)(Global.Nr5 / (float)(Global.NR5));
-            r2.fillAmount = (float)(Global.Nr2 / (float)(Global.NR2));
-            r3.fillAmount = (float)(Global.Nr3 / (float)(Global.NR3));
-            r4.fillAmount = (float)(Global.Nr4 / (float)(Global.NR4));
-            r5.fillAmount = (float)(Global.Nr1 / (float)(Global.NR1));
+            r1.fillAmount = Global.Nr5 / (float)Global.NR5;
+            r2.fillAmount = Global.Nr2 / (float)Global.NR2;
+            r3.fillAmount = Global.Nr3 / (float)Global.NR3;
+            r4.fillAmount = Global.Nr4 / (float)Global.NR4;
+            r5.fillAmount = Global.Nr1 / (float)Global.NR1;
         }
 
 
         // The yt group is keyed by Global.YTSTATE; all four groups are updated in this one call.
         if (Global.YTSTATE == 1) {
-            yt1.fillAmount = (float)(Global.Nyt1 / (float)(Global.NYT1));
-            yt2.fillAmount = (float)(Global.Nyt2 / (float)(Global.NYT2));
-            yt3.fillAmount = (float)(Global.Nyt3 / (float)(Global.NYT3));
-            yt4.fillAmount = (float)(Global.Nyt4 / (float)(Global.NYT4));
-            yt5.fillAmount = (float)(Global.Nyt5 / (float)(Global.NYT5));
+            yt1.fillAmount = Global.Nyt1 / (float)Global.NYT1;
+            yt2.fillAmount = Global.Nyt2 / (float)Global.NYT2;
+            yt3.fillAmount = Global.Nyt3 / (float)Global.NYT3;
+            yt4.fillAmount = Global.Nyt4 / (float)Global.NYT4;
+            yt5.fillAmount = Global.Nyt5 / (float)Global.NYT5;
         }
         else if (Global.YTSTATE == 2) {
-            yt1.fillAmount = (float)(Global.Nyt2 / (float)(Global.NYT2));
-            yt2.fillAmount = (float)(Global.Nyt1 / (float)(Global.NYT1));
-            yt3.fillAmount = (float)(Global.Nyt3 / (float)(Global.NYT3));
-            yt4.fillAmount = (float)(Global.Nyt4 / (float)(Global.NYT4));
-            yt5.fillAmount = (float)(Global.Nyt5 / (float)(Global.NYT5));
+            yt1.fillAmount = Global.Nyt2 / (float)Global.NYT2;
+            yt2.fillAmount = Global.Nyt1 / (float)Global.NYT1;
+            yt3.fillAmount = Global.Nyt3 / (float)Global.NYT3;
+            yt4.fillAmount = Global.Nyt4 / (float)Global.NYT4;
+            yt5.fillAmount = Global.Nyt5 / (float)Global.NYT5;
         }
         else if (Global.YTSTATE == 3) {
-            yt1.fillAmount = (float)(Global.Nyt3 / (float)(Global.NYT3));
-            yt2.fillAmount = (float)(Global.Nyt2 / (float)(Global.NYT2));
-            yt3.fillAmount = (float)(Global.Nyt1 / (float)(Global.NYT1));
-            yt4.fillAmount = (float)(Global.Nyt4 / (float)(Global.NYT4));
-            yt5.fillAmount = (float)(Global.Nyt5 / (float)(Global.NYT5));
+            yt1.fillAmount = Global.Nyt3 / (float)Global.NYT3;
+            yt2.fillAmount = Global.Nyt2 / (float)Global.NYT2;
+            yt3.fillAmount = Global.Nyt1 / (float)Global.NYT1;
+            yt4.fillAmount = Global.Nyt4 / (float)Global.NYT4;
+            yt5.fillAmount = Global.Nyt5 / (float)Global.NYT5;
         }
         else if (Global.YTSTATE == 4) {
-            yt1.fillAmount = (float)(Global.Nyt4 / (float)(Global.NYT4));
-            yt2.fillAmount = (float)(Global.Nyt2 / (float)(Global.NYT2));
-            yt3.fillAmount = (float)(Global.Nyt3 / (float)(Global.NYT3));
-            yt4.fillAmount = (float)(Global.Nyt1 / (float)(Global.NYT1));
-            yt5.fillAmount = (float)(Global.Nyt5 / (float)(Global.NYT5));
+            yt1.fillAmount = Global.Nyt4 / (float)Global.NYT4;
+            yt2.fillAmount = Global.Nyt2 / (float)Global.NYT2;
+            yt3.fillAmount = Global.Nyt3 / (float)Global.NYT3;
+            yt4.fillAmount = Global.Nyt1 / (float)Global.NYT1;
+            yt5.fillAmount = Global.Nyt5 / (float)Global.NYT5;
         }
         else if (Global.YTSTATE == 5) {
-            yt1.fillAmount = (float)(Global.Nyt5 / (float)(Global.NYT5));
-            yt2.fillAmount = (float)(Global.Nyt2 / (float)(Global.NYT2));
-            yt3.fillAmount = (float)(Global.Nyt3 / (float)(Global.NYT3));
-            yt4.fillAmount = (float)(Global.Nyt4 / (float)(Global.NYT4));
-            yt5.fillAmount = (float)(Global.Nyt1 / (float)(Global.NYT1));
+            yt1.fillAmount = Global.Nyt5 / (float)Global.NYT5;
+            yt2.fillAmount = Global.Nyt2 / (float)Global.NYT2;
+            yt3.fillAmount = Global.Nyt3 / (float)Global.NYT3;
+            yt4.fillAmount = Global.Nyt4 / (float)Global.NYT4;
+            yt5.fillAmount = Global.Nyt1 / (float)Global.NYT1;
         }
 
     }

@@ -287,8 +287,8 @@ public class Teach : MonoBehaviour {
 			finger.transform.localScale = new Vector3 (-1, 1, 1);
 			label.transform.localScale = new Vector3 (-1, 1, 1);
 		} else {
-			finger.transform.localScale = new Vector3 (1, 1, 1);
-			label.transform.localScale = new Vector3 (1, 1, 1);
+			finger.transform.localScale = Vector3.one;
+			label.transform.localScale = Vector3.one;
 				}
 	}
 }

@@ -99,8 +99,8 @@ public class TeachRace : MonoBehaviour {
 	{
 		if(!ifLeft)
 		{
-			finger.localScale=new Vector3(1,1,1);
-			label.localScale=new Vector3(1,1,1);
+			finger.localScale=Vector3.one;
+			label.localScale=Vector3.one;
 		}
 		else
 		{
