@@ -5131,8 +5131,7 @@ public class AndroidPlayer : MonoBehaviour
 	/// </summary>
 	private void AudioPlayerFire()
 	{
-		int temp=UnityEngine.Random.Range(1,20);
-		switch(temp)
+		switch(UnityEngine.Random.Range(1,20))
 		{
 		case 5:
 			PlayAudio(audio_20a,audio_20a_C);
@@ -5158,8 +5157,7 @@ public class AndroidPlayer : MonoBehaviour
 	/// </summary>
 	private void AudioBeShot()
 	{
-		int temp=UnityEngine.Random.Range(1,40);
-		switch(temp)
+		switch(UnityEngine.Random.Range(1,40))
 		{
 		case 5:
 			PlayAudio(audio_7a,audio_7a_C);

@@ -12,9 +12,6 @@ using UnityEngine;
 using System.Collections;
 public class CancelPoor : MonoBehaviour {
     public GameObject poor;
-    public CancelPoor()
-    {
-    }
     /// <summary>
     /// Runs every physics step while the player stays inside, so the activeSelf check keeps
     /// SetActive from being called again once poor is already hidden.

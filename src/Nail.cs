@@ -127,8 +127,7 @@ public class Nail : MonoBehaviour {
 	}
 	private void SetObstacle()
 	{
-		int num = Random.Range (1, 3);
-		if (num == 1) {
+		if (Random.Range (1, 3) == 1) {
 			GetComponent<NavMeshObstacle>().enabled = true;		
 		}
 		else{

@@ -25,8 +25,7 @@ public class TriggerRoad1 : MonoBehaviour
     {
         if (AndroidPlayer.roadCar0 && Car0.blood > 0)
         {
-            int num = UnityEngine.Random.Range(1, 11);
-            if (num <= 2)
+            if (UnityEngine.Random.Range(1, 11) <= 2)
             {
                 car = car0;
                 Instantiate(particle, new Vector3(car.transform.position.x + UnityEngine.Random.Range(-3f, 3f), car.transform.position.y, car.transform.position.z + UnityEngine.Random.Range(-3f, 3f)), car.transform.rotation);
@@ -37,8 +36,7 @@ public class TriggerRoad1 : MonoBehaviour
         }
         if (AndroidPlayer.roadCar1 && Car1.blood > 0)
         {
-            int num = UnityEngine.Random.Range(1, 11);
-            if (num <= 2)
+            if (UnityEngine.Random.Range(1, 11) <= 2)
             {
                 car = car1;
                 Instantiate(particle, new Vector3(car.transform.position.x + UnityEngine.Random.Range(-3f, 3f), car.transform.position.y, car.transform.position.z + UnityEngine.Random.Range(-3f, 3f)), car.transform.rotation);
@@ -48,8 +46,7 @@ public class TriggerRoad1 : MonoBehaviour
         }
         if (AndroidPlayer.roadCar2 && Car2.blood > 0)
         {
-            int num = UnityEngine.Random.Range(1, 11);
-            if (num <= 2)
+            if (UnityEngine.Random.Range(1, 11) <= 2)
             {
                 car = car2;
                 Instantiate(particle, new Vector3(car.transform.position.x + UnityEngine.Random.Range(-3f, 3f), car.transform.position.y, car.transform.position.z + UnityEngine.Random.Range(-3f, 3f)), car.transform.rotation);
@@ -59,8 +56,7 @@ public class TriggerRoad1 : MonoBehaviour
         }
         if (AndroidPlayer.roadCar3 && Car3.blood > 0)
         {
-            int num = UnityEngine.Random.Range(1, 11);
-            if (num <= 2)
+            if (UnityEngine.Random.Range(1, 11) <= 2)
             {
                 car = car3;
                 Instantiate(particle, new Vector3(car.transform.position.x + UnityEngine.Random.Range(-3f, 3f), car.transform.position.y, car.transform.position.z + UnityEngine.Random.Range(-3f, 3f)), car.transform.rotation);
@@ -70,8 +66,7 @@ public class TriggerRoad1 : MonoBehaviour
         }
         if (AndroidPlayer.roadCar4 && Car4.blood > 0)
         {
-            int num = UnityEngine.Random.Range(1, 11);
-            if (num <= 2)
+            if (UnityEngine.Random.Range(1, 11) <= 2)
             {
                 car = car4;
                 Instantiate(particle, new Vector3(car.transform.position.x + UnityEngine.Random.Range(-3f, 3f), car.transform.position.y, car.transform.position.z + UnityEngine.Random.Range(-3f, 3f)), car.transform.rotation);
@@ -81,8 +76,7 @@ public class TriggerRoad1 : MonoBehaviour
         }
         if (AndroidPlayer.roadCar5 && Car5.blood > 0)
         {
-            int num = UnityEngine.Random.Range(1, 11);
-            if (num <= 2)
+            if (UnityEngine.Random.Range(1, 11) <= 2)
             {
                 car = car5;
                 Instantiate(particle, new Vector3(car.transform.position.x + UnityEngine.Random.Range(-3f, 3f), car.transform.position.y, car.transform.position.z + UnityEngine.Random.Range(-3f, 3f)), car.transform.rotation);
