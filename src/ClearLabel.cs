@@ -15,7 +15,7 @@ public class ClearLabel : MonoBehaviour
 	/// </summary>
 	void OnClick(){
 		if (Global.TESTSTATE == 100) {
-			empty.gameObject.SetActive (false);
+			empty.SetActive (false);
 		} else {
 			Debug.Log ("时间还没有到");
 

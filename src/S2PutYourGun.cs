@@ -955,7 +955,7 @@ public class S2PutYourGun : MonoBehaviour {
 			}
 		}
 		}else{
-			vipNotEnough.gameObject.SetActive(true);
+			vipNotEnough.SetActive(true);
 		}
 		
 	}
